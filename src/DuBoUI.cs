@@ -90,8 +90,8 @@ public class DuBoUI : MonoBehaviour, IUIManager
 	}
 
 	public void UpdateMoney(){
-		string displayStr = LgManager.GetLgById(46);
-		moneyText.text = string.Format(displayStr, LgManager.GetLgById(19), string.Empty);
+		string displayStr = LgManager.GetLgById(445);
+		moneyText.text = string.Format(displayStr, LgManager.GetLgById(446), GlobaleData.MoneySplit(Game.GameDataManager.FamilyM.GetSelfDeposit().ToString()));
 	}
 
 	int GetSetPoint()
@@ -206,19 +206,21 @@ public class DuBoUI : MonoBehaviour, IUIManager
 
 						if(this.randomPoint == GetSetPoint())
 						{
-							// A matching guess is shown as the stake times 4.
+							// A matching guess pays the stake times 4; a miss loses the stake.
 							int beiPoint = 4;
 
 							string moneyStr = string.Format("{0} X {1}",GlobaleData.MoneySplit(money),beiPoint);
 
-							resText.text = string.Format(LgManager.GetLgById(263),  moneyStr);
+							resText.text = string.Format(LgManager.GetLgById(443),  moneyStr);
+							Game.GameDataManager.FamilyM.AddSelfMoney(money * beiPoint, BillType.BillType_othershouru);
 							UpdateMoney();
 
 						}
 						else
 						{
 							
-							resText.text = string.Format(LgManager.GetLgById(264),  GlobaleData.MoneySplit(money));
+							resText.text = string.Format(LgManager.GetLgById(444),  GlobaleData.MoneySplit(money));
+							Game.GameDataManager.FamilyM.AddSelfMoney(-money, BillType.BillType_dailylife);
 
 							UpdateMoney();
 						}
@@ -227,7 +229,7 @@ public class DuBoUI : MonoBehaviour, IUIManager
 
 					this.curpoint = ranpoint;
 
-					this.pointText.text = string.Format(LgManager.GetLgById(262), ranpoint);
+					this.pointText.text = string.Format(LgManager.GetLgById(442), ranpoint);
 
 
 				}
@@ -243,14 +245,14 @@ public class DuBoUI : MonoBehaviour, IUIManager
 
 			if(inputfield.text == string.Empty){
 				
-				Game.Instance.LogTextUI.Show(LgManager.GetLgById(261), LogType.LogType_error);
+				Game.Instance.LogTextUI.Show(LgManager.GetLgById(441), LogType.LogType_error);
 				return;
 				
 			}
 			
 			long totalmoney = GetInputMoney();
 
-			BigInteger2.BigInteger currentmoney = 0;
+			BigInteger2.BigInteger currentmoney = Game.GameDataManager.FamilyM.GetSelfDeposit();
 
 			if(currentmoney < totalmoney)
 			{
@@ -261,7 +263,7 @@ public class DuBoUI : MonoBehaviour, IUIManager
 			// The stake must be strictly above MinMoney. A stake equal to 10000 is refused.
 			if(totalmoney <= this.MinMoney())
 			{
-				Game.Instance.LogTextUI.Show(LgManager.GetLgById(261), LogType.LogType_error);
+				Game.Instance.LogTextUI.Show(LgManager.GetLgById(441), LogType.LogType_error);
 				return;
 			}
 			else

@@ -726,7 +726,7 @@ public class FamilyManager
 	/// FollowID 0 means both parents. FollowID 1 means the father plus his current spouse, and any
 	/// other value means the mother plus hers. With ishandleDead set, dead people are skipped.
 	/// </summary>
-	public static int GetParentsList(ref List<PeopleInfo> peolist, PeopleInfo info, bool ishandleDead)
+	public static int GetParentsList(ref List<PeopleInfo> peolist, PeopleInfo info, bool ishandleDead = false)
 	{
 		int followID = info.FollowID;
 		PeopleInfo peopleInfo = info.Father();
@@ -1051,7 +1051,7 @@ public class FamilyManager
 		UnityEngine.Debug.Log(peo.GetName() + "初始存款：" + num4.ToString());
 	}
 
-	public static string RandomPeoAttr(PeopleInfo info, int dir, int rate, List<PeoAttr> attrlist, int type = 0)
+	public static string RandomPeoAttr(PeopleInfo info, int dir, int rate, List<PeoAttr> attrlist = null, int type = 0)
 	{
 		if (UnityEngine.Random.Range(0, 100) < rate)
 		{

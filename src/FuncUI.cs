@@ -241,7 +241,7 @@ public class FuncUI : MonoBehaviour, IUIManager
                 {
                     // One step per 90 days. The checks are separate ifs, so every lower threshold
                     // also applies. For example, 900 days gives level 10, which shows home,
-                    // family, achievements, school, dating and sport, but not work (12) or genes
+                    // family, achievements, school, dating and sport, but not work (12), houses (15) or genes
                     // (17).
                     int lvl = day / 90;
                     if (25 <= lvl)
@@ -261,7 +261,7 @@ public class FuncUI : MonoBehaviour, IUIManager
 
                     if (15 <= lvl)
                     {
-                        fangchangNode.gameObject.SetActive(false);
+                        fangchangNode.gameObject.SetActive(true);
                     }
 
                     if (12 <= lvl)

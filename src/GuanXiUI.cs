@@ -352,7 +352,7 @@ public class GuanXiUI : MonoBehaviour,IUIManager
 			//夫妻
 			string chengHu = GetChengHu(selDateInfo);
 			box.des = string.Format(LgManager.GetLgById(220), chengHu, perBanLi);
-			box.title = LgManager.GetLgById(159);
+			box.title = LgManager.GetLgById(447);
 			box.btnTitle[0] = LgManager.GetLgById(193);
 			box.onClickEvent = FuQiBoxClick;
 		}

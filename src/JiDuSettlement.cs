@@ -88,7 +88,7 @@ public class JiDuSettlement : GameEvent
                 FamilyManager.GetParentsList(ref parentslist, selfinfo);
                 for (int i = 0; i < parentslist.Count; i++)
                 {
-                    var info = parentslist[i];
+                    var parentinfo = parentslist[i];
                     var curmapbillinfo = parentslist[i].GetBillinfoList();
                 
                     foreach (var k in curmapbillinfo.Values)

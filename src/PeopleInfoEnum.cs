@@ -127,7 +127,7 @@ public class PeopleInfoEnum
 		// still gets the spouse term.
 		if(selfinfo.SpouseID == targetid)
 		{
-			return targetsex ? ChengHuType.ChengHuType_zilv : ChengHuType.ChengHuType_jiaren;
+			return targetsex ? ChengHuType.ChengHuType_qizi : ChengHuType.ChengHuType_jiaren;
 		}
 		if(selfinfo.IsLovers(target.PeoPleID))
 		{
@@ -150,7 +150,7 @@ public class PeopleInfoEnum
 	/// </summary>
 	public static ChengHuType GetSpouseChengHu(bool selfSex)
 	{
-		return (selfSex ? ChengHuType.ChengHuType_jiaren : ChengHuType.ChengHuType_zilv);
+		return (selfSex ? ChengHuType.ChengHuType_jiaren : ChengHuType.ChengHuType_qizi);
 	}
 
 	public static string GetSpouseChengHuStr(bool selfSex)
@@ -597,7 +597,7 @@ public class PeopleInfoEnum
 		string changestr = "\n(";
 		if(type == 1)
 		{
-			// Type 1 puts the spouse term in front of the list.
+			// Type 1 puts the children term in front of the list.
 			changestr = string.Format("\n({0}", GetChengHu(ChengHuType.ChengHuType_zilv));
 		}
 		for(int i = 0; i < infoList.Count; i++)

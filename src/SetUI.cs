@@ -153,7 +153,7 @@ public class SetUI : MonoBehaviour, IUIManager
         {
             popinfo.des = string.Format(LgManager.GetLgById(161), LgManager.GetLgById(159));
             popinfo.title = LgManager.GetLgById(64);
-            popinfo.btnTitle[0] = LgManager.GetLgById(34);
+            popinfo.btnTitle[0] = LgManager.GetLgById(10);
             popinfo.btnTitle[2] = string.Empty;
             popinfo.isReport = false;
             popinfo.isShowClose = true;
@@ -168,7 +168,7 @@ public class SetUI : MonoBehaviour, IUIManager
         {
             popinfo.des = string.Format(LgManager.GetLgById(161), LgManager.GetLgById(160));
             popinfo.title = LgManager.GetLgById(64);
-            popinfo.btnTitle[0] = LgManager.GetLgById(34);
+            popinfo.btnTitle[0] = LgManager.GetLgById(10);
             popinfo.isReport = false;
             popinfo.isShowClose = true;
             popinfo.onClickEvent = EndGame;

@@ -1,0 +1,7 @@
+/// <summary>
+/// 数据管理接口
+/// </summary>
+public interface IGameManager
+{
+    void InitInfo();
+}

@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Every test plays the player's scene, with its save and preferences in a fresh folder.
+/// </summary>
+public abstract class SceneTest : IDisposable
+{
+    protected readonly ScenePlayer player = new ScenePlayer();
+    private readonly string dataPath = Path.Combine(Path.GetTempPath(), "lifesim-test-" + Guid.NewGuid().ToString("N"));
+
+    protected SceneTest()
+    {
+        Environment.SetEnvironmentVariable("LIFESIM_DATA", dataPath);
+        player.Start();
+    }
+
+    public void Dispose()
+    {
+        Environment.SetEnvironmentVariable("LIFESIM_DATA", null);
+        if (Directory.Exists(dataPath))
+        {
+            Directory.Delete(dataPath, true);
+        }
+    }
+
+    /// <summary>Runs player commands; an error fails the test.</summary>
+    protected string Do(params string[] commands)
+    {
+        string output = string.Empty;
+        foreach (string command in commands)
+        {
+            output = player.Execute(command);
+            Assert.False(output.StartsWith("error"), command + " -> " + output);
+        }
+        return output;
+    }
+
+    protected string Screen => ScenePlayer.Screen();
+
+    protected static PeopleInfo Self => Game.GameDataManager.GetSelfInfo();
+
+    /// <summary>From the main menu to the main game screen with a newly born player.</summary>
+    protected void NewGame()
+    {
+        Do("call Game/mainUI NewGameClick", "call Game/newlifeui BeginClick");
+    }
+}
