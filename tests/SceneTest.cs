@@ -44,6 +44,27 @@ public abstract class SceneTest : IDisposable
 
     protected static PeopleInfo Self => Game.GameDataManager.GetSelfInfo();
 
+    protected static GameDataManager Data => Game.GameDataManager;
+
+    protected static bool IsPopBoxShow => Game.Instance.PopBox.gameObject.activeSelf;
+
+    /// <summary>Next, then frames, pressing the first button of every popup, until the quarter ends.</summary>
+    protected void PlayQuarter()
+    {
+        Do("call Game/funcUI NextClick");
+        for (int i = 0; i < 1000 && Game.TurnBased.IsBegin; i++)
+        {
+            Do(IsPopBoxShow ? "call Game/popBox BtnClick 0" : "run");
+        }
+        Assert.False(Game.TurnBased.IsBegin);
+    }
+
+    /// <summary>Makes the player the given age today, keeping the birthday's day of the year.</summary>
+    protected static void SetAge(PeopleInfo info, int age)
+    {
+        info.DateOfBirth -= age * GlobaleData.YearNum;
+    }
+
     /// <summary>From the main menu to the main game screen with a newly born player.</summary>
     protected void NewGame()
     {

@@ -1,0 +1,154 @@
+using System.Collections.Generic;
+using Xunit;
+
+/// <summary>Playing quarters: the turn driver, the settlements and the life events.</summary>
+public class QuarterTest : SceneTest
+{
+    [Fact]
+    public void AQuarterPlaysToItsEndAndMovesTheDateBy90Days()
+    {
+        NewGame();
+        int day = Data.Day;
+        Do("call Game/funcUI NextClick");
+        Assert.True(Game.TurnBased.IsBegin);
+        Assert.True(Game.Instance.FuncUI.transform.Find("lockNode").gameObject.activeSelf);
+
+        PlayQuarter();
+
+        Assert.Equal(day + 90, Data.Day);
+        Assert.False(Game.Instance.FuncUI.transform.Find("lockNode").gameObject.activeSelf);
+        TimeInfo info = Data.GetTimeInfo();
+        Assert.Contains(string.Format("timeText: {0}年{1}月{2}日", info.year, info.month, info.day), Screen);
+    }
+
+    [Fact]
+    public void ADueEventFiresOnceAndTheDayWaitsForItsPopup()
+    {
+        NewGame();
+        int day = Data.Day;
+        Data.GameEventM.AddGameEvent(new TestTipsEvent(day + 30));
+        Do("call Game/funcUI NextClick");
+        int shown = 0;
+        for (int i = 0; i < 1000 && Game.TurnBased.IsBegin; i++)
+        {
+            if (IsPopBoxShow && Game.Instance.PopBox.GetCurDes().StartsWith("tips month"))
+            {
+                shown++;
+                Assert.Equal(day + 30, Data.Day);
+                Do("run 20");
+                Assert.Equal(day + 30, Data.Day);
+            }
+            Do(IsPopBoxShow ? "call Game/popBox BtnClick 0" : "run");
+        }
+        Assert.Equal(1, shown);
+    }
+
+    [Fact]
+    public void APregnancyEndsInAChildWithBothParents()
+    {
+        NewGame();
+        PeopleInfo father = Self.Father();
+        PeopleInfo mother = Self.Mother();
+        mother.HuaiYunEvent(father, Data.Day + 40 - 270);
+        int children = mother.GetChildrenNum();
+
+        PlayQuarter();
+
+        Assert.False(mother.IsHuaiYun());
+        Assert.Equal(children + 1, mother.GetChildrenNum());
+        List<CellDataInfo> list = new List<CellDataInfo>();
+        mother.GetChildrenList(ref list, false);
+        PeopleInfo baby = (PeopleInfo)list[list.Count - 1];
+        Assert.Equal(Data.Day - 90 + 40, baby.DateOfBirth);
+        Assert.Equal(father.PeoPleID, baby.FatherID);
+        Assert.Equal(mother.PeoPleID, baby.MotherID);
+        Assert.Equal(1, Data.ChengJiuM.BirthChildNum);
+    }
+
+    [Fact]
+    public void TheBudgetIsIncomeLessSpendingOfTheParentsBills()
+    {
+        NewGame();
+        Do("call Game/funcUI NextClick");
+        string budget = null;
+        for (int i = 0; i < 1000 && budget == null; i++)
+        {
+            if (IsPopBoxShow && Game.Instance.PopBox.GetCurDes().StartsWith(">>>"))
+            {
+                budget = Game.Instance.PopBox.GetCurDes();
+            }
+            else
+            {
+                Do(IsPopBoxShow ? "call Game/popBox BtnClick 0" : "run");
+            }
+        }
+        long zhichu = 0;
+        long shouru = 0;
+        foreach (PeopleInfo parent in new[] { Self.Father(), Self.Mother() })
+        {
+            foreach (BillInfo bill in parent.GetBillinfoList().Values)
+            {
+                bool isSpending = bill.billtype == BillType.BillType_dailylife || bill.billtype == BillType.BillType_xuefei || bill.billtype == BillType.BillType_naifen;
+                if (isSpending)
+                {
+                    zhichu += bill.money;
+                }
+                else
+                {
+                    shouru += bill.money;
+                }
+            }
+        }
+        Assert.True(shouru > 0 && zhichu > 0);
+        Assert.Contains(LgManager.GetKeyValue(LgManager.GetLgById(21), GlobaleData.MoneySplit(zhichu)), budget);
+        Assert.Contains(LgManager.GetKeyValue(LgManager.GetLgById(22), GlobaleData.MoneySplit(shouru)), budget);
+        Assert.Contains(LgManager.GetKeyValue(LgManager.GetLgById(26), GlobaleData.MoneySplit(shouru - zhichu)), budget);
+    }
+
+    [Fact]
+    public void SeveralQuartersBringTheFirstBirthday()
+    {
+        NewGame();
+        for (int i = 0; i < 5; i++)
+        {
+            PlayQuarter();
+        }
+        Assert.Equal(1, Self.Age());
+        Assert.Contains("是你的生日", string.Join("\n", Data.GetReportList()));
+    }
+
+    [Fact]
+    public void NextOnADeadPlayerIsRefused()
+    {
+        NewGame();
+        Self.SetDead(Data.Day);
+        int day = Data.Day;
+
+        Do("call Game/funcUI NextClick");
+
+        Assert.False(Game.TurnBased.IsBegin);
+        Assert.Contains(LgManager.GetLgById(416), Screen);
+        Do("run 10");
+        Assert.Equal(day, Data.Day);
+    }
+
+    [Fact]
+    public void AtSchoolAgeThePlayerIsOfferedKindergarten()
+    {
+        NewGame();
+        SetAge(Self, 3);
+        PlayQuarter();
+        Assert.True(Game.Instance.SchoolUI.gameObject.activeSelf);
+        Assert.Contains(PeopleInfoEnum.GetSchoolNameStr(SchoolType.School_youeryuan, 0), Screen);
+    }
+
+    [Fact]
+    public void ThePlayerDiesOnThePredictedDay()
+    {
+        NewGame();
+        Self.DateOfYuJiDead = Data.Day + 10;
+        PlayQuarter();
+        Assert.True(Self.IsDead());
+        Assert.Equal(Data.Day - 80, Self.DateOfDead);
+    }
+}
