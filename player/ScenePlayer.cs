@@ -26,6 +26,7 @@ public class ScenePlayer
     public void Start()
     {
         Engine.NewScene();
+        IsQuit = false;
         new GameObject("AdsManager").AddComponent<AdsManager>();
         new GameObject("Game").AddComponent<Game>();
         Engine.RunFrame();
