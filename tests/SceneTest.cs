@@ -59,6 +59,21 @@ public abstract class SceneTest : IDisposable
         Assert.False(Game.TurnBased.IsBegin);
     }
 
+    /// <summary>The path of the shown cell of a list that holds the given data.</summary>
+    protected static string CellOf(string listPath, CellDataInfo data)
+    {
+        UnityEngine.Transform list = ScenePlayer.Find(listPath).transform;
+        for (int i = 0; i < list.childCount; i++)
+        {
+            UnityEngine.Transform cell = list.GetChild(i);
+            if (cell.gameObject.activeSelf && cell.GetComponent<ScroViewCell>().Data == data)
+            {
+                return listPath + "/" + cell.name;
+            }
+        }
+        throw new Xunit.Sdk.XunitException("no cell for " + data.GetName());
+    }
+
     /// <summary>Makes the player the given age today, keeping the birthday's day of the year.</summary>
     protected static void SetAge(PeopleInfo info, int age)
     {

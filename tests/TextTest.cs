@@ -104,13 +104,15 @@ public class TextTest : SceneTest
     {
         NewGame();
         string surname = PeopleName.GetSurName(Self.SurnameId);
-        Do("call Game/funcUI GuanXiClick", "call Game/guanxi/list/cell2 BtnClick -1");
+        Do("call Game/funcUI GuanXiClick");
+        string cell = CellOf("Game/guanxi/list", Self);
+        Do("call " + cell + " BtnClick -1");
         Assert.Contains("Game/inputUI/plane/inputNode/InputField [input]: " + Self.GetNamestr(), Screen);
 
         Do("type Game/inputUI/plane/inputNode/InputField 混蛋", "call Game/inputUI BtnClickEvent 0");
 
         Assert.Equal(surname + "**", Self.GetName());
-        Assert.Contains("Game/guanxi/list/cell2/text1: " + surname + "**", Screen);
+        Assert.Contains(cell + "/text1: " + surname + "**", Screen);
         Assert.False(Game.Instance.InputUI.gameObject.activeSelf);
     }
 }
