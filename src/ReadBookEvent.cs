@@ -58,9 +58,7 @@ public class ReadBookEvent : GameEvent
 
         // 毕业
         IsDone = true;
-        SchoolInfo school = info.GetSchoolInfo();
-        string schoolName = school.GetName();
-        school.EndSchool();
+        info.GetSchoolInfo().EndSchool();
         info.XueLi = (XueLiType)((int)schoolType + 1);
         RecordInfo record = new RecordInfo();
         record.recordtype = RecordType.RecordType_school;
@@ -74,7 +72,7 @@ public class ReadBookEvent : GameEvent
         }
         PopBoxInfo box = new PopBoxInfo(string.Empty);
         box.title = LgManager.GetLgById(475);
-        box.des = string.Format(LgManager.GetLgById(476), info.GetName(), schoolName);
+        box.des = string.Format(LgManager.GetLgById(476), info.GetName(), PeopleInfoEnum.GetSchoolNameStr(schoolType, schoolLvl));
         box.btnTitle[0] = LgManager.GetLgById(10);
         box.onClickEvent = BoxClick;
         Game.Instance.PopBox.Show(box, 0);

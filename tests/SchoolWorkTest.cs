@@ -73,6 +73,9 @@ public class SchoolWorkTest : SceneTest
     private void TakeAJob()
     {
         Do("call Game/funcUI WorkClick");
+        CellDataInfo offer = ScenePlayer.Find("Game/workui/worklist/cell0").GetComponent<ScroViewCell>().Data;
+        Do("call Game/workui RefreshWorkListClick", "call Game/popBox BtnClick 0");
+        Assert.NotSame(offer, ScenePlayer.Find("Game/workui/worklist/cell0").GetComponent<ScroViewCell>().Data);
         for (int i = 0; i < 50 && Self.GetWorkInfo().Worktype == WorkType.Other_NoWork; i++)
         {
             Data.FamilyM.TiLi = GlobaleData.GetTiLiMax();
