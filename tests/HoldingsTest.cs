@@ -46,7 +46,7 @@ public class HoldingsTest : SceneTest
     }
 
     [Fact]
-    public void AGeneIsUnlocked()
+    public void AGeneIsUnlockedAndResearched()
     {
         NewRichAdult();
         BigInteger deposit = Self.Deposit;
@@ -56,6 +56,15 @@ public class HoldingsTest : SceneTest
         Assert.Equal(0, gene.GetLevel());
         Assert.True(Self.Deposit == deposit - gene.GetUnLockCost());
         Assert.Contains("geneui/list/cell0/name: " + gene.GetName(), Screen);
+
+        deposit = Self.Deposit;
+        long cost = gene.GetUpGradeCost();
+        Do("call Game/geneui/list/cell0 BtnClick -1", "call Game/popBox BtnClick 1");
+        Assert.True(Self.Deposit == deposit - cost);
+        Assert.Equal(gene.GetUpGradeCD() - 1, gene.GetUpgradeTime());
+        Do("call Game/geneui BackClick");
+        PlayQuarter();
+        Assert.Equal(1, gene.GetLevel());
     }
 
     [Fact]
