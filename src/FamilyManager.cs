@@ -197,6 +197,7 @@ public class FamilyManager
 			{
 				info.BuyPrice = 0L;
 				info.BuyDate = 0;
+				this.fangchanList.RemoveAt(i);
 				return true;
 			}
 		}
@@ -673,9 +674,10 @@ public class FamilyManager
 			return 0;
 		}
 		// Siblings are read from the first parent returned, then the owner is removed from the
-		// list.
+		// siblings added here.
+		int start = brotherlist.Count;
 		list[0].GetChildrenList(ref brotherlist, false);
-		for (int i = 0; i < brotherlist.Count; i++)
+		for (int i = start; i < brotherlist.Count; i++)
 		{
 			PeopleInfo peopleInfo = (PeopleInfo)brotherlist[i];
 			if (peopleInfo.PeoPleID == owninfo.PeoPleID)

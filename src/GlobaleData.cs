@@ -226,12 +226,12 @@ public static class GlobaleData
             int indexsigh = 1;
             string tempstr = string.Empty;
             // Walks the digits backwards, adding a comma after every third one unless it is the
-            // first digit. The result is reversed below.
+            // first digit or follows the minus sign. The result is reversed below.
             for (int i = strsize - 1; 0 <= i; --i)
             {
                 if (0 == indexsigh % stepnum)
                 {
-                    if (0 != i)
+                    if (0 != i && strmoney[i - 1] != '-')
                     {
                         tempstr = tempstr + strmoney[i] + ",";
                     }

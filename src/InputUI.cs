@@ -55,8 +55,8 @@ public class InputUI : MonoBehaviour, IUIManager
 	}
 
 	/// <summary>
-	/// 0 selects the father's surname, anything else the mother's. The matching relative must not
-	/// be null.
+	/// 0 selects the father's surname, anything else the mother's. Show offers only the parents
+	/// that are there.
 	/// </summary>
 	public void FollowSurName(int type)
 	{
@@ -88,8 +88,8 @@ public class InputUI : MonoBehaviour, IUIManager
 		inputfield.text = child.GetNamestr();
 
 		// When both parents exist, the current surname decides which toggle starts on. With one
-		// parent only, that side is shown. When neither exists, the mother branch runs with a null
-		// mother.
+		// parent only, that side is shown. When neither exists, both are hidden and the person's
+		// own surname stays.
 		if(father != null && mother != null)
 		{
 			if(child.SurnameId == father.SurnameId)
@@ -111,12 +111,20 @@ public class InputUI : MonoBehaviour, IUIManager
 			fathernode.SetActive(true);
 			mothernode.SetActive(false);
 		}
-		else 
+		else if(mother != null)
 		{
 			FollowSurName(1);
 
 			fathernode.SetActive(false);
 			mothernode.SetActive(true);
+		}
+		else
+		{
+			followfather.isOn = false;
+			followmother.isOn = false;
+			surnameText.text = PeopleName.GetSurName(child.SurnameId);
+			fathernode.SetActive(false);
+			mothernode.SetActive(false);
 		}
 
 
@@ -189,9 +197,9 @@ public class InputUI : MonoBehaviour, IUIManager
         newnamestr = GetNewStr(inputfield.text) ;
 		
 		string oldname = childinfo.GetNamestr();
-		int fsurname = 0;
-		// The default surname is the father's, or 0 without a father. The mother's surname wins
-		// when her toggle is on.
+		int fsurname = childinfo.SurnameId;
+		// The default surname is the father's, or the person's own without a father. The mother's
+		// surname wins when her toggle is on.
 		if(fatherinfo != null)
 		{
 			fsurname = fatherinfo.SurnameId;
@@ -232,7 +240,7 @@ public class InputUI : MonoBehaviour, IUIManager
 			}
 		}
 
-        int fsurname = 0;
+        int fsurname = childinfo.SurnameId;
 		if(fatherinfo != null)
 		{
 			fsurname = fatherinfo.SurnameId;

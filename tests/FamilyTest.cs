@@ -117,6 +117,23 @@ public class FamilyTest : SceneTest
         Do("call " + cell + " BtnClick -1", "type Game/inputUI/plane/inputNode/InputField 小宝", "call Game/inputUI BtnClickEvent 0");
         Assert.Equal("小宝", child.GetNamestr());
         Assert.Contains(cell + "/text1: " + child.GetName(), Screen);
+        string self = CellOf("Game/guanxi/list", Self);
+        Assert.Equal(int.Parse(self.Substring(self.Length - 1)) + 1, int.Parse(cell.Substring(cell.Length - 1)));
+    }
+
+    [Fact]
+    public void AParentIsRenamedAndKeepsTheirSurname()
+    {
+        NewGame();
+        PeopleInfo father = Self.Father();
+        int surname = father.SurnameId;
+        Do("call Game/funcUI GuanXiClick");
+        Do("call " + CellOf("Game/guanxi/list", father) + " BtnClick -1");
+        Assert.Contains("Game/inputUI/surnameText: " + PeopleName.GetSurName(surname), Screen);
+
+        Do("type Game/inputUI/plane/inputNode/InputField 大山", "call Game/inputUI BtnClickEvent 0");
+        Assert.Equal("大山", father.GetNamestr());
+        Assert.Equal(surname, father.SurnameId);
     }
 
     [Fact]

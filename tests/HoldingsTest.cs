@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using BigInteger2;
 using Xunit;
 
@@ -16,13 +18,17 @@ public class HoldingsTest : SceneTest
     private static FangChanInfo FirstHouse => (FangChanInfo)Game.Instance.FangchanUI.transform.Find("list/cell0").GetComponent<ScroViewCell>().Data;
 
     [Fact]
-    public void AHouseIsBoughtThenSold()
+    public void AHouseIsBoughtSoldAndBoughtAgainAndTheLossShowsInTheBudget()
     {
-        NewRichAdult();
-        BigInteger deposit = Self.Deposit;
-        Do("call Game/funcUI FangChanClick", "call Game/fangchanui/list/cell0 BtnClick 0", "call Game/popBox BtnClick 0");
+        NewGame();
+        SetAge(Self, 30);
+        Do("call Game/funcUI FangChanClick");
         FangChanInfo house = FirstHouse;
         long price = house.GetSellPrice();
+        Self.AddMoney(3 * price, BillType.BillType_othershouru);
+        Self.ResetBill();
+        BigInteger deposit = Self.Deposit;
+        Do("call Game/fangchanui/list/cell0 BtnClick 0", "call Game/popBox BtnClick 0");
         Assert.Equal(Data.Day, house.BuyDate);
         Assert.True(Self.Deposit == deposit - (long)(price * 1.1f));
         Assert.Contains("fangchanui/list/cell0/buyinfo", Screen);
@@ -30,6 +36,19 @@ public class HoldingsTest : SceneTest
         Do("call Game/fangchanui/list/cell0 BtnClick 0", "call Game/popBox BtnClick 0");
         Assert.Equal(0, house.BuyDate);
         Assert.True(Self.Deposit == deposit - (long)(price * 1.1f) + price);
+
+        Do("call Game/fangchanui/list/cell0 BtnClick 0", "call Game/popBox BtnClick 0");
+        Assert.Equal(Data.Day, FirstHouse.BuyDate);
+        Assert.True(Self.Deposit == deposit - 2 * (long)(price * 1.1f) + price);
+
+        Do("call Game/fangchanui BackClick", "call Game/funcUI NextClick");
+        for (int i = 0; i < 1000 && !Game.Instance.PopBox.GetCurDes().StartsWith(">>>"); i++)
+        {
+            Do(IsPopBoxShow ? "call Game/popBox BtnClick 0" : "run");
+        }
+        long balance = Self.GetBillinfoList().Values.Sum(b => b.billtype == BillType.BillType_dailylife || b.billtype == BillType.BillType_xuefei || b.billtype == BillType.BillType_naifen ? -b.money : b.money);
+        Assert.True(balance < -1000);
+        Assert.Contains(LgManager.GetKeyValue(LgManager.GetLgById(25), "¥-" + (-balance).ToString("N0", CultureInfo.InvariantCulture)), Game.Instance.PopBox.GetCurDes());
     }
 
     [Fact]
