@@ -14,7 +14,10 @@ public class ScenePlayer
 {
     public const string Help =
         "screen                         print the texts on screen, with their paths\n" +
-        "call <path> <method> [args]    call a public method on a component of that object (a button)\n" +
+        "call <path> <method> [args]    call a public method on a component of that object (a button);\n" +
+        "                               refused where the screen blocks it: outside the popup while it\n" +
+        "                               is shown, on the main screen while its lock is shown, and on a\n" +
+        "                               popup button that is not shown\n" +
         "type <path> <text>             type text into an InputField\n" +
         "toggle <path>                  switch a Toggle on or off\n" +
         "run [n]                        let n frames run (1 when left out)\n" +
@@ -63,6 +66,11 @@ public class ScenePlayer
             case "screen":
                 return Screen();
             case "call":
+                string blocked = Blocked(Word(words, 1), Word(words, 2), words.Skip(3).ToArray());
+                if (blocked != null)
+                {
+                    return "error: " + blocked;
+                }
                 Call(Find(Word(words, 1)), Word(words, 2), words.Skip(3).ToArray());
                 Engine.RunFrame();
                 return string.Empty;
@@ -122,6 +130,37 @@ public class ScenePlayer
         return go;
     }
 
+    private static bool IsShown(string path)
+    {
+        return Find(path).activeInHierarchy;
+    }
+
+    private static bool IsUnder(string path, string node)
+    {
+        return path == node || path.StartsWith(node + "/");
+    }
+
+    /// <summary>Why the scene's panels would block this press, or null when a player can make it.</summary>
+    private static string Blocked(string path, string method, string[] args)
+    {
+        if (IsShown("Game/popBox"))
+        {
+            if (!IsUnder(path, "Game/popBox"))
+            {
+                return "the popup is shown; answer it first";
+            }
+            if (path == "Game/popBox" && method == "BtnClick" && args.Length == 1 && !args[0].StartsWith("-") && !IsShown("Game/popBox/btn" + args[0]))
+            {
+                return "the popup has no button " + args[0];
+            }
+        }
+        if (IsUnder(path, "Game/funcUI") && IsShown("Game/funcUI/lockNode"))
+        {
+            return "the main screen is locked while the quarter runs";
+        }
+        return null;
+    }
+
     private static void Call(GameObject go, string method, string[] args)
     {
         foreach (Component component in go.Components)
@@ -161,6 +200,7 @@ public class ScenePlayer
         {
             return;
         }
+        int length = sb.Length;
         foreach (Component component in go.Components)
         {
             if (component is Text text && text.text != string.Empty)
@@ -179,6 +219,10 @@ public class ScenePlayer
             {
                 sb.Append(path).Append(button.interactable ? " [button]" : " [button, off]").Append('\n');
             }
+        }
+        if (sb.Length == length && go.transform.childCount == 0)
+        {
+            sb.Append(path).Append(" [shown]\n");
         }
         for (int i = 0; i < go.transform.childCount; i++)
         {

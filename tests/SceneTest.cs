@@ -48,10 +48,13 @@ public abstract class SceneTest : IDisposable
 
     protected static bool IsPopBoxShow => Game.Instance.PopBox.gameObject.activeSelf;
 
-    /// <summary>Next, then frames, pressing the first button of every popup, until the quarter ends.</summary>
+    /// <summary>Next (unless the quarter runs), then frames, pressing the first button of every popup, until the quarter ends.</summary>
     protected void PlayQuarter()
     {
-        Do("call Game/funcUI NextClick");
+        if (!Game.TurnBased.IsBegin)
+        {
+            Do("call Game/funcUI NextClick");
+        }
         for (int i = 0; i < 1000 && Game.TurnBased.IsBegin; i++)
         {
             Do(IsPopBoxShow ? "call Game/popBox BtnClick 0" : "run");
