@@ -276,6 +276,7 @@ public class DuBoUI : MonoBehaviour, IUIManager
 		}
 		else 
 		{
+			Game.Instance.UpdateInfo();
 			Hide();
 			// Closing through any button type other than 0 saves ChengJiuM.
 			Game.GameDataManager.ChengJiuM.Save();

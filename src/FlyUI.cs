@@ -47,7 +47,7 @@ public class FlyUI : MonoBehaviour, IUIManager
 
 		bool istime = familyinfo.IsCanAddTiLi();
 
-		// The refill entry is shown only while a refill is allowed this game day.
+		// The refill entry is shown only while a refill is allowed this game month.
 		this.peonode.SetActive(istime);
 
 	}
@@ -65,7 +65,7 @@ public class FlyUI : MonoBehaviour, IUIManager
 
 		costtili = Mathf.Abs(costtili);
 		
-		// On a shortage nothing is deducted. With istips set, the player is offered the daily
+		// On a shortage nothing is deducted. With istips set, the player is offered the monthly
 		// refill if it is still available, or told it is not.
 		if(current < costtili){
 

@@ -56,6 +56,7 @@ public class GameDataManager : MonoBehaviour
         gameInitSeed = Random.Range(1000, 1000000);
         Day += Random.Range(0, 4) * GlobaleData.YearNum / 4;
         FamilyM.GeneralBaseInfo(Day);
+        ResetMonthInfo();
     }
 
     public TimeInfo GetTimeInfo()

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 开学：到了上学年龄，问玩家要不要去看看幼儿园，去就打开上学界面
+/// 开学：到了上学年龄还没上过学，问玩家要不要去看看幼儿园，去就打开上学界面
 /// </summary>
 public class KaiXueEVent : GameEvent
 {
@@ -22,6 +22,11 @@ public class KaiXueEVent : GameEvent
     {
         base.Update(day);
         PeopleInfo self = Game.GameDataManager.GetSelfInfo();
+        if (self.GetSchoolInfo().SchoolType != SchoolType.School_null || self.XueLi != XueLiType.XueLi_null)
+        {
+            IsDone = true;
+            return false;
+        }
         PopBoxInfo info = new PopBoxInfo(string.Format(LgManager.GetLgById(521), self.GetName(), GlobaleData.GotoSchoolAgeLimit()));
         info.title = LgManager.GetLgById(520);
         info.btnTitle[0] = LgManager.GetLgById(522);

@@ -518,7 +518,7 @@ public class PeopleInfo : CellDataInfo
     #endregion
 
     /// <summary>
-    /// 季度结算：工资、生活开销、孩子的奶粉钱和学费、成长和衰老，到了预计的日子去世
+    /// 季度结算：工资、生活开销、孩子的奶粉钱、学费、成长和衰老，过了预计的日子就在结算这天去世
     /// </summary>
     public void JiDuEndSettlement(int day)
     {
@@ -537,6 +537,7 @@ public class PeopleInfo : CellDataInfo
             // 成年人每月生活开销 1200 加上三成工资
             long living = (1200 + wages * 3 / 10) * 3 / 100 * 100;
             AddMoney(-living, BillType.BillType_dailylife);
+            AddMoney(-schoolInfo.GetXueFei(), BillType.BillType_xuefei);
         }
         else
         {
@@ -554,7 +555,7 @@ public class PeopleInfo : CellDataInfo
         }
         if (DateOfYuJiDead <= day)
         {
-            SetDead(DateOfYuJiDead);
+            SetDead(day);
             if (IsPlayerFamily)
             {
                 Game.GameDataManager.AddReport(string.Format(LgManager.GetLgById(450), GetName(), Age()), 0);

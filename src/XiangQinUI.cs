@@ -47,9 +47,10 @@ public class XiangQinUI : MonoBehaviour, IUIManager
         {
             name = string.Format("{0}({1})", name, PeopleInfoEnum.GetChengHu((ChengHuType)chenghu));
         }
+        string age = LgManager.GetKeyValue(LgManager.GetLgById(4), info.Age().ToString());
         if (info.IsDead())
         {
-            name = string.Format(LgManager.GetLgById(468), name);
+            age = string.Format(LgManager.GetLgById(468), age);
         }
         string other = LgManager.GetKeyValue(LgManager.GetLgById(268), GlobaleData.MoneySplit(info.Deposit.ToString()));
         if (type == 0)
@@ -57,7 +58,7 @@ public class XiangQinUI : MonoBehaviour, IUIManager
             other = LgManager.GetKeyValue(LgManager.GetLgById(493), info.GetCof(self).ToString());
         }
         cell.transform.Find("text1").GetComponent<Text>().text = name;
-        cell.transform.Find("text2").GetComponent<Text>().text = string.Format("{0} {1}", LgManager.GetSexSymbol(info.Sex), LgManager.GetKeyValue(LgManager.GetLgById(4), info.Age().ToString()));
+        cell.transform.Find("text2").GetComponent<Text>().text = string.Format("{0} {1}", LgManager.GetSexSymbol(info.Sex), age);
         cell.transform.Find("text3").GetComponent<Text>().text = string.Format("{0} {1}", PeopleInfoEnum.GetXueLiType(info.XueLi), info.GetWorkInfo().GetName());
         cell.transform.Find("text4").GetComponent<Text>().text = other;
     }

@@ -66,22 +66,16 @@ public class QuarterTest : SceneTest
     }
 
     [Fact]
-    public void TheBudgetIsIncomeLessSpendingOfTheParentsBills()
+    public void TheBudgetIsTheParentsBillsAndTheChangeOfTheirDeposit()
     {
-        NewGame();
-        Do("call Game/funcUI NextClick");
-        string budget = null;
-        for (int i = 0; i < 1000 && budget == null; i++)
+        Do("call Game/mainUI NewGameClick");
+        for (int i = 0; i < 100 && Self.Father().GetChildrenNum() < 2; i++)
         {
-            if (IsPopBoxShow && Game.Instance.PopBox.GetCurDes().StartsWith(">>>"))
-            {
-                budget = Game.Instance.PopBox.GetCurDes();
-            }
-            else
-            {
-                Do(IsPopBoxShow ? "call Game/popBox BtnClick 0" : "run");
-            }
+            Do("call Game/newlifeui RandomClick");
         }
+        Do("call Game/newlifeui BeginClick");
+        BigInteger2.BigInteger deposit = Self.Father().Deposit + Self.Mother().Deposit;
+        string budget = PlayToBudget();
         long zhichu = 0;
         long shouru = 0;
         foreach (PeopleInfo parent in new[] { Self.Father(), Self.Mother() })
@@ -102,7 +96,7 @@ public class QuarterTest : SceneTest
         Assert.True(shouru > 0 && zhichu > 0);
         Assert.Contains(LgManager.GetKeyValue(LgManager.GetLgById(21), GlobaleData.MoneySplit(zhichu)), budget);
         Assert.Contains(LgManager.GetKeyValue(LgManager.GetLgById(22), GlobaleData.MoneySplit(shouru)), budget);
-        Assert.Contains(LgManager.GetKeyValue(LgManager.GetLgById(26), GlobaleData.MoneySplit(shouru - zhichu)), budget);
+        Assert.Contains(LgManager.GetKeyValue(LgManager.GetLgById(26), GlobaleData.MoneySplit((Self.Father().Deposit + Self.Mother().Deposit - deposit).ToString())), budget);
     }
 
     [Fact]
@@ -143,12 +137,12 @@ public class QuarterTest : SceneTest
     }
 
     [Fact]
-    public void ThePlayerDiesOnThePredictedDay()
+    public void ThePlayerDiesOnTheQuarterEndAfterThePredictedDay()
     {
         NewGame();
         Self.DateOfYuJiDead = Data.Day + 10;
         PlayQuarter();
         Assert.True(Self.IsDead());
-        Assert.Equal(Data.Day - 80, Self.DateOfDead);
+        Assert.Equal(Data.Day - 1, Self.DateOfDead);
     }
 }

@@ -59,6 +59,17 @@ public abstract class SceneTest : IDisposable
         Assert.False(Game.TurnBased.IsBegin);
     }
 
+    /// <summary>Next, then frames, pressing the first button of every other popup, until the quarter's budget shows; returns its text.</summary>
+    protected string PlayToBudget()
+    {
+        Do("call Game/funcUI NextClick");
+        for (int i = 0; i < 1000 && !(IsPopBoxShow && Game.Instance.PopBox.GetCurDes().StartsWith(">>>")); i++)
+        {
+            Do(IsPopBoxShow ? "call Game/popBox BtnClick 0" : "run");
+        }
+        return Game.Instance.PopBox.GetCurDes();
+    }
+
     /// <summary>The path of the shown cell of a list that holds the given data.</summary>
     protected static string CellOf(string listPath, CellDataInfo data)
     {

@@ -13,6 +13,7 @@ public class SchoolWorkTest : SceneTest
         for (int i = 0; i < 5; i++)
         {
             PlayQuarter();
+            Assert.False(Game.Instance.SchoolUI.gameObject.activeSelf);
         }
 
         Assert.Equal(XueLiType.XueLi_youeryuan, Self.XueLi);
@@ -35,6 +36,9 @@ public class SchoolWorkTest : SceneTest
         SetAge(Self, 1);
         Do("call Game/schoolui/list/cell1 BtnClick 0", "call Game/funcUI SchoolClick", "call Game/schoolui/list/cell2 BtnClick 0");
         Assert.Equal(1, Self.GetSchoolInfo().SchoolLvl);
+
+        SetAge(Self, 15);
+        Assert.Contains(LgManager.GetKeyValue(LgManager.GetLgById(24), GlobaleData.MoneySplit(3600 + Self.GetSchoolInfo().GetXueFei())), PlayToBudget());
     }
 
     [Fact]
