@@ -41,14 +41,11 @@ public class HoldingsTest : SceneTest
         Assert.Equal(Data.Day, FirstHouse.BuyDate);
         Assert.True(Self.Deposit == deposit - 2 * (long)(price * 1.1f) + price);
 
-        Do("call Game/fangchanui BackClick", "call Game/funcUI NextClick");
-        for (int i = 0; i < 1000 && !Game.Instance.PopBox.GetCurDes().StartsWith(">>>"); i++)
-        {
-            Do(IsPopBoxShow ? "call Game/popBox BtnClick 0" : "run");
-        }
+        Do("call Game/fangchanui BackClick");
+        string budget = PlayToBudget();
         long balance = Self.GetBillinfoList().Values.Sum(b => b.billtype == BillType.BillType_dailylife || b.billtype == BillType.BillType_xuefei || b.billtype == BillType.BillType_naifen ? -b.money : b.money);
         Assert.True(balance < -1000);
-        Assert.Contains(LgManager.GetKeyValue(LgManager.GetLgById(25), "¥-" + (-balance).ToString("N0", CultureInfo.InvariantCulture)), Game.Instance.PopBox.GetCurDes());
+        Assert.Contains(LgManager.GetKeyValue(LgManager.GetLgById(25), "¥-" + (-balance).ToString("N0", CultureInfo.InvariantCulture)), budget);
     }
 
     [Fact]
@@ -139,11 +136,8 @@ public class HoldingsTest : SceneTest
         Assert.Equal(1, Data.ChengJiuM.ProduceSize);
         Self.ResetBill();
 
-        Do("call Game/produceui BackClick", "call Game/funcUI NextClick");
-        for (int i = 0; i < 1000 && !Game.Instance.PopBox.GetCurDes().StartsWith(">>>"); i++)
-        {
-            Do(IsPopBoxShow ? "call Game/popBox BtnClick -1" : "run");
-        }
+        Do("call Game/produceui BackClick");
+        PlayToBudget();
         Assert.True(Self.GetBillinfoList()[BillType.BillType_othershouru].money >= company.GetIncome());
     }
 
