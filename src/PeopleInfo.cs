@@ -518,7 +518,7 @@ public class PeopleInfo : CellDataInfo
     #endregion
 
     /// <summary>
-    /// 季度结算：工资、生活开销、孩子的奶粉钱和学费、成长和衰老，到了预计的日子去世
+    /// 季度结算：工资、生活开销、孩子的奶粉钱和学费、成长，到了预计的日子去世
     /// </summary>
     public void JiDuEndSettlement(int day)
     {
@@ -547,10 +547,6 @@ public class PeopleInfo : CellDataInfo
             PayByParents(schoolInfo.GetXueFei(), BillType.BillType_xuefei);
             // 成长：每季度一项属性 +1
             AddPeoAttr((PeoAttr)UnityEngine.Random.Range(0, PeoAttrNum), 1);
-        }
-        if (60 <= age)
-        {
-            AddPeoAttr(PeoAttr.PeoAttr_jk, -1);
         }
         if (DateOfYuJiDead <= day)
         {

@@ -19,7 +19,7 @@ public class PopBox : MonoBehaviour
 
     public void Init()
     {
-        closeBtn.transform.Find("Text").GetComponent<Text>().text = "×";
+        closeBtn.transform.Find("Text").GetComponent<Text>().text = LgManager.GetLgById(542);
         Hide();
     }
 

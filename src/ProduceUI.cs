@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// 公司界面：10家公司，成年后可以买下，每季度分红
+/// 公司界面：10家公司，买下后每季度分红
 /// </summary>
 public class ProduceUI : MonoBehaviour, IUIManager
 {
@@ -60,11 +60,6 @@ public class ProduceUI : MonoBehaviour, IUIManager
         if (selDateInfo.IsUnLock)
         {
             Game.Instance.LogTextUI.Show(LgManager.GetLgById(506), LogType.LogType_error);
-            return;
-        }
-        if (Game.GameDataManager.GetSelfInfo().Age() < GlobaleData.GetAdultAge())
-        {
-            Game.Instance.LogTextUI.Show(LgManager.GetLgById(509), LogType.LogType_error);
             return;
         }
         PopBoxInfo box = new PopBoxInfo(string.Format(LgManager.GetLgById(507), selDateInfo.GetName(), GlobaleData.MoneySplit(selDateInfo.GetPrice())));

@@ -55,7 +55,7 @@ public class WorkInfo : CellDataInfo
         {
             return name;
         }
-        return string.Format("{0}({1}级)", name, level + 1);
+        return string.Format(LgManager.GetLgById(539), name, level + 1);
     }
 
     public string GetDes()
@@ -137,7 +137,7 @@ public class WorkInfo : CellDataInfo
     public string GetEnteyTimeStr(int day)
     {
         int days = Mathf.Max(0, day - BeginWorkTime);
-        return string.Format("入职{0}年{1}个月", days / GlobaleData.YearNum, days % GlobaleData.YearNum / GlobaleData.MonthNum);
+        return string.Format(LgManager.GetLgById(540), days / GlobaleData.YearNum, days % GlobaleData.YearNum / GlobaleData.MonthNum);
     }
     #endregion
 
@@ -225,7 +225,7 @@ public class WorkInfo : CellDataInfo
             {
                 line = name;
             }
-            lines.Add((IsFuHe(info, term) ? "√ " : "× ") + line);
+            lines.Add(LgManager.GetLgById(IsFuHe(info, term) ? 541 : 542) + " " + line);
         }
         return string.Join("\n", lines);
     }

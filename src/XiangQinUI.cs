@@ -103,19 +103,6 @@ public class XiangQinUI : MonoBehaviour, IUIManager
         }
     }
 
-    /// <summary>
-    /// 再去相亲，认识新的人
-    /// </summary>
-    public void XiangQinClick()
-    {
-        if (!Game.GameDataManager.FamilyM.IsCanClick(true) || !Game.Instance.TiLiIsEngouth(GetYueHuiTiLi(), true))
-        {
-            return;
-        }
-        GeneralLovers();
-        UpdateInfo(false);
-    }
-
     private void UpdateInfo(bool b)
     {
         List<CellDataInfo> list = new List<CellDataInfo>();

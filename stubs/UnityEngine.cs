@@ -192,12 +192,9 @@ namespace UnityEngine
 
         public static IReadOnlyList<GameObject> Roots => roots;
 
-        public static int FrameCount { get; private set; }
-
         public static void NewScene()
         {
             roots.Clear();
-            FrameCount = 0;
             Application.quitRequested = false;
         }
 
@@ -233,7 +230,6 @@ namespace UnityEngine
                     Call(behaviour, "Update");
                 }
             }
-            FrameCount++;
         }
 
         private static void Collect(GameObject go, List<MonoBehaviour> behaviours)

@@ -101,6 +101,7 @@ public class FamilyTest : SceneTest
             Do("call Game/xiangqinui/list/cell0 BtnClick 0", "call Game/popBox BtnClick 1", "call Game/popBox BtnClick 0");
         }
         Assert.True(mother.IsHuaiYun());
+        int due = mother.HuaiYunEndTime;
         Do("call Game/xiangqinui BackClick");
         for (int i = 0; i < 5 && Self.GetChildrenNum() == 0; i++)
         {
@@ -111,6 +112,10 @@ public class FamilyTest : SceneTest
         Self.GetChildrenList(ref children, false);
         PeopleInfo child = (PeopleInfo)children[0];
         Assert.Equal(mother.PeoPleID, child.MotherID);
+        Assert.Equal((mother == Self ? spouse : Self).PeoPleID, child.FatherID);
+        Assert.Equal(due, child.DateOfBirth);
+        Assert.False(mother.IsHuaiYun());
+        Assert.Equal(1, Data.ChengJiuM.BirthChildNum);
 
         Do("call Game/funcUI GuanXiClick");
         string cell = CellOf("Game/guanxi/list", child);

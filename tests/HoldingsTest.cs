@@ -129,16 +129,6 @@ public class HoldingsTest : SceneTest
     }
 
     [Fact]
-    public void AMinorCannotBuyACompany()
-    {
-        NewGame();
-        Self.AddMoney(100000000, BillType.BillType_othershouru);
-        Do("call Game/funcUI GongSiClick", "call Game/produceui/list/cell0 BtnClick 0");
-        Assert.Contains(LgManager.GetLgById(509), Screen);
-        Assert.False(IsPopBoxShow);
-    }
-
-    [Fact]
     public void TheAssetsScreenShowsMoneyHousesAndCompanies()
     {
         NewRichAdult();

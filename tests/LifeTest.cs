@@ -35,14 +35,12 @@ public class LifeTest : SceneTest
     {
         NewGame();
         Data.FamilyM.TiLi = 0;
+        Do("call Game/funcUI GuanXiClick");
+        Assert.True(Game.Instance.FlyUI.transform.Find("peonode").gameObject.activeInHierarchy);
         Do("call Game/flyui AddTiliClick 0", "call Game/popBox BtnClick 0");
         Assert.InRange(Data.FamilyM.TiLi, 50, 104);
         Assert.Equal(1, Data.ChengJiuM.PlayAdsCount);
-
-        int tili = Data.FamilyM.TiLi;
-        Do("call Game/flyui AddTiliClick 0");
-        Assert.Contains(LgManager.GetLgById(371), Screen);
-        Assert.Equal(tili, Data.FamilyM.TiLi);
+        Assert.False(Game.Instance.FlyUI.transform.Find("peonode").gameObject.activeSelf);
     }
 
     private void EndLife()

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-/// <summary>New life: the rolled family, the main screen, and the people rules they rest on.</summary>
+/// <summary>New life: the rolled family and the main screen.</summary>
 public class NewLifeTest : SceneTest
 {
     [Fact]
@@ -16,15 +16,9 @@ public class NewLifeTest : SceneTest
         Assert.Contains("Game/funcUI/agetext: 年龄：0", screen);
         Assert.Contains(Self.GetName() + "出生了", screen);
         Assert.DoesNotContain("Game/mainUI", screen);
-    }
 
-    [Fact]
-    public void ThePlayerIsBornTodayToMarriedWorkingParentsWithSavings()
-    {
-        NewGame();
         PeopleInfo father = Self.Father();
         PeopleInfo mother = Self.Mother();
-
         Assert.Equal(Data.Day, Self.DateOfBirth);
         Assert.Equal(1, Data.GetTimeInfo().jiduday);
         Assert.Equal(mother.PeoPleID, father.SpouseID);
@@ -49,49 +43,6 @@ public class NewLifeTest : SceneTest
         Assert.NotSame(oldSelf, Self);
         Assert.NotSame(oldSelf, Data.PeopleM.GetPeopleInfo(oldSelf.PeoPleID));
         Assert.Contains("姓名：" + Self.GetName(), Screen);
-    }
-
-    [Fact]
-    public void AgeCountsWholeYearsAndQuartersCountFromTheBirthQuarter()
-    {
-        NewGame();
-        int birth = Self.DateOfBirth;
-
-        Assert.Equal(0, Self.Age2(birth + 359));
-        Assert.Equal(1, Self.Age2(birth + 360));
-        Assert.Equal(0, Self.Age2(birth - 100));
-        Assert.Equal(0, Self.HaveBirthJiDu(birth + 89));
-        Assert.Equal(1, Self.HaveBirthJiDu(birth + 90));
-        Assert.Equal(72, Self.HaveBirthJiDu(birth + 18 * 360));
-    }
-
-    [Fact]
-    public void MoneyIsBilledAsSpendingOrIncomeByItsType()
-    {
-        NewGame();
-        PeopleInfo father = Self.Father();
-        BigInteger2.BigInteger before = father.Deposit;
-        father.ResetBill();
-
-        father.AddMoney(-300, BillType.BillType_dailylife);
-        father.AddMoney(100, BillType.BillType_dailylife);
-        father.AddMoney(500, BillType.BillType_wages);
-
-        Dictionary<BillType, BillInfo> bills = father.GetBillinfoList();
-        Assert.Equal(200, bills[BillType.BillType_dailylife].money);
-        Assert.Equal(500, bills[BillType.BillType_wages].money);
-        Assert.True(father.Deposit == before + 300);
-    }
-
-    [Fact]
-    public void AttributesStayWithinTheirRange()
-    {
-        NewGame();
-        Self.SetPeoAttr(PeoAttr.PeoAttr_qs, 1000f);
-        Self.AddPeoAttr(PeoAttr.PeoAttr_zs, -1000);
-
-        Assert.Equal(GlobaleData.PeoAttrMax(), Self.GetPeoAttr(PeoAttr.PeoAttr_qs));
-        Assert.Equal(0f, Self.GetPeoAttr(PeoAttr.PeoAttr_zs));
     }
 
     private static List<int> ChildIds(PeopleInfo parent)

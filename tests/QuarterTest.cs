@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Xunit;
 
 /// <summary>Playing quarters: the turn driver, the settlements and the life events.</summary>
@@ -41,28 +40,6 @@ public class QuarterTest : SceneTest
             Do(IsPopBoxShow ? "call Game/popBox BtnClick 0" : "run");
         }
         Assert.Equal(1, shown);
-    }
-
-    [Fact]
-    public void APregnancyEndsInAChildWithBothParents()
-    {
-        NewGame();
-        PeopleInfo father = Self.Father();
-        PeopleInfo mother = Self.Mother();
-        mother.HuaiYunEvent(father, Data.Day + 40 - 270);
-        int children = mother.GetChildrenNum();
-
-        PlayQuarter();
-
-        Assert.False(mother.IsHuaiYun());
-        Assert.Equal(children + 1, mother.GetChildrenNum());
-        List<CellDataInfo> list = new List<CellDataInfo>();
-        mother.GetChildrenList(ref list, false);
-        PeopleInfo baby = (PeopleInfo)list[list.Count - 1];
-        Assert.Equal(Data.Day - 90 + 40, baby.DateOfBirth);
-        Assert.Equal(father.PeoPleID, baby.FatherID);
-        Assert.Equal(mother.PeoPleID, baby.MotherID);
-        Assert.Equal(1, Data.ChengJiuM.BirthChildNum);
     }
 
     [Fact]

@@ -12,20 +12,23 @@ public class SaveTest : SceneTest
             Data.ChengJiuM.PlayAdsCount, Data.GetReportList().Count);
     }
 
-    /// <summary>A three-year-old at kindergarten after a played quarter; returns the game as it stands.</summary>
-    private string PlayAtSchool()
+    [Fact]
+    public void ContinueBringsBackThePlayerFamilyDayAndSchoolAfterQuittingOrGoingBackToTheMenu()
     {
         NewGame();
         SetAge(Self, 3);
         Do("call Game/funcUI SchoolClick", "call Game/schoolui/list/cell2 BtnClick 0");
         PlayQuarter();
-        return Describe();
-    }
+        string before = Describe();
+        Do("call Game/funcUI SetClick", "call Game/setUI EndGameClick", "call Game/popBox BtnClick 0");
+        Assert.True(player.IsQuit);
 
-    [Fact]
-    public void ContinueBringsBackThePlayerFamilyDayAndSchool()
-    {
-        string before = PlayAtSchool();
+        player.Start();
+        Do("call Game/mainUI ContinueClick");
+        Assert.Equal(before, Describe());
+
+        PlayQuarter();
+        before = Describe();
         Do("call Game/funcUI SetClick", "call Game/setUI BackMainClick", "call Game/popBox BtnClick 0");
         Assert.Null(Self);
 
@@ -34,19 +37,6 @@ public class SaveTest : SceneTest
         Assert.Equal(before, Describe());
         Assert.Equal(GameEventType.event_dushu, Data.GameEventM.TopGameEvent().EventType);
         Assert.Contains("Game/funcUI/nametext: 姓名：" + Self.GetName(), Screen);
-    }
-
-    [Fact]
-    public void QuittingSavesAndContinueAfterARestartBringsBackTheSameGame()
-    {
-        string before = PlayAtSchool();
-        Do("call Game/funcUI SetClick", "call Game/setUI EndGameClick", "call Game/popBox BtnClick 0");
-        Assert.True(player.IsQuit);
-
-        player.Start();
-        Do("call Game/mainUI ContinueClick");
-
-        Assert.Equal(before, Describe());
     }
 
     [Fact]

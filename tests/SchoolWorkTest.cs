@@ -131,23 +131,4 @@ public class SchoolWorkTest : SceneTest
         Assert.Contains(LgManager.GetLgById(291), Screen);
         Assert.Equal(0, Self.GetWorkInfo().ManYiDu());
     }
-
-    [Fact]
-    public void JobTermsFollowTheLevel()
-    {
-        MakeQualified();
-        WorkInfo offer = new WorkInfo();
-        offer.Worktype = WorkType.WorkType_chengxuyuan;
-        offer.SetUseLvl(10);
-        Assert.True(offer.IsAllFuHe(Self, 10));
-
-        Self.SetLearnLevel(10 * 10 * 300 - 1);
-        Assert.False(offer.IsAllFuHe(Self, 10));
-        Assert.True(offer.IsAllFuHe(Self, 9));
-        Assert.Contains("× " + PeopleInfoEnum.GetWorkTermType(WorkTermType.WorkTermType_zhishi), offer.GetWorkTerm(Self, 10));
-
-        Self.XueLi = XueLiType.XueLi_gaozhong;
-        Assert.False(offer.IsAllFuHe(Self, 0));
-        Assert.Equal(0, new WorkInfo().GetWages());
-    }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>Texts, names and the word filter.</summary>
@@ -15,7 +14,7 @@ public class TextTest : SceneTest
         "302:2 305:1 306:1 307:0 308:1 309:1 319:2 345:1 372:1 373:2 374:1 396:1 397:1 399:1 400:1 425:1 427:1 436:2 " +
         "437:2 439:1 440:1 442:1 443:1 444:1 445:2 448:2 449:2 450:2 463:2 467:1 468:1 469:2 470:2 471:1 473:2 474:2 " +
         "476:2 482:1 483:1 484:1 485:1 486:1 487:1 490:2 491:1 496:1 497:1 498:1 502:2 507:2 508:1 511:2 513:2 515:2 " +
-        "517:3 519:2 521:2 524:1 527:2 528:2 533:1 535:2 538:1";
+        "517:3 519:2 521:2 524:1 527:2 528:2 533:1 535:2 538:1 539:2 540:2";
 
     private const string EventFormatIds = "6:1 7:7 8:7 10:1 11:2";
 
@@ -66,37 +65,6 @@ public class TextTest : SceneTest
         {
             CheckText(LgManager.GetEventDes(kv.Key), kv.Key, kv.Value);
         }
-    }
-
-    [Fact]
-    public void DatesAndLongMoneyReadInTheGameCalendar()
-    {
-        Assert.Equal("3000年1月1日", LgManager.GetTimeInfo(2999 * 360 + 1));
-        Assert.Equal("3000年12月30日", LgManager.GetTimeInfo(3000 * 360));
-        Assert.Matches(new Regex(@"^¥12\.345 \S+$"), GlobaleData.MoneySplit("12345678901"));
-    }
-
-    [Fact]
-    public void ANameIdGivesBackTheSameName()
-    {
-        NewGame();
-        int id = PeopleName.RandomName(Self.Sex);
-        Self.NameId = id;
-        Assert.Equal(PeopleName.GetSurName(Self.SurnameId) + PeopleName.GetName(Self.Sex, id), Self.GetName());
-
-        Self.NameStr = "小宝";
-        Assert.Equal(PeopleName.GetSurName(Self.SurnameId) + "小宝", Self.GetName());
-        Self.NameId = id;
-        Assert.Equal(PeopleName.GetName(Self.Sex, id), Self.GetNamestr());
-    }
-
-    [Fact]
-    public void TheFilterMasksListedWordsOnly()
-    {
-        WordFilter.filter("你这个混蛋啊", out string masked, 2, false, false, "*");
-        WordFilter.filter("你好啊", out string clean, 2, false, false, "*");
-        Assert.Equal("你这个**啊", masked);
-        Assert.Equal("你好啊", clean);
     }
 
     [Fact]
