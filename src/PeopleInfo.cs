@@ -518,7 +518,7 @@ public class PeopleInfo : CellDataInfo
     #endregion
 
     /// <summary>
-    /// 季度结算：工资、生活开销、孩子的奶粉钱、学费、成长和衰老，过了预计的日子就在结算这天去世
+    /// 季度结算：工资、生活开销、孩子的奶粉钱、学费、成长，过了预计的日子就在结算这天去世
     /// </summary>
     public void JiDuEndSettlement(int day)
     {
@@ -548,10 +548,6 @@ public class PeopleInfo : CellDataInfo
             PayByParents(schoolInfo.GetXueFei(), BillType.BillType_xuefei);
             // 成长：每季度一项属性 +1
             AddPeoAttr((PeoAttr)UnityEngine.Random.Range(0, PeoAttrNum), 1);
-        }
-        if (60 <= age)
-        {
-            AddPeoAttr(PeoAttr.PeoAttr_jk, -1);
         }
         if (DateOfYuJiDead <= day)
         {
