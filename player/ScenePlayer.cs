@@ -66,12 +66,15 @@ public class ScenePlayer
             case "screen":
                 return Screen();
             case "call":
-                string blocked = Blocked(Word(words, 1), Word(words, 2), words.Skip(3).ToArray());
+                string path = Word(words, 1);
+                string method = Word(words, 2);
+                string[] args = words.Skip(3).ToArray();
+                string blocked = Blocked(path, method, args);
                 if (blocked != null)
                 {
                     return "error: " + blocked;
                 }
-                Call(Find(Word(words, 1)), Word(words, 2), words.Skip(3).ToArray());
+                Call(Find(path), method, args);
                 Engine.RunFrame();
                 return string.Empty;
             case "type":

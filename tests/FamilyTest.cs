@@ -103,11 +103,9 @@ public class FamilyTest : SceneTest
         Assert.True(mother.IsHuaiYun());
         int due = mother.HuaiYunEndTime;
         Do("call Game/xiangqinui BackClick");
-        for (int i = 0; i < 2000 && (Self.GetChildrenNum() == 0 || Game.TurnBased.IsBegin); i++)
+        for (int i = 0; i < 5 && Self.GetChildrenNum() == 0; i++)
         {
-            // The spouse's affair is forgiven: a divorce would send the child to its father.
-            bool affair = ScenePlayer.Find("Game/popBox/titleText").GetComponent<UnityEngine.UI.Text>().text == LgManager.GetLgById(534);
-            Do(IsPopBoxShow ? "call Game/popBox BtnClick " + (affair ? 1 : 0) : Game.TurnBased.IsBegin ? "run" : "call Game/funcUI NextClick");
+            PlayQuarter();
         }
         Assert.Equal(1, Self.GetChildrenNum());
         List<CellDataInfo> children = new List<CellDataInfo>();

@@ -48,7 +48,10 @@ public abstract class SceneTest : IDisposable
 
     protected static bool IsPopBoxShow => Game.Instance.PopBox.gameObject.activeSelf;
 
-    /// <summary>Next (unless the quarter runs), then frames, pressing the first button of every popup, until the quarter ends.</summary>
+    /// <summary>
+    /// Next (unless the quarter runs), then frames, pressing the first button of every popup until the quarter
+    /// ends; a spouse's affair is forgiven, as a divorce would take the children away.
+    /// </summary>
     protected void PlayQuarter()
     {
         if (!Game.TurnBased.IsBegin)
@@ -57,7 +60,8 @@ public abstract class SceneTest : IDisposable
         }
         for (int i = 0; i < 1000 && Game.TurnBased.IsBegin; i++)
         {
-            Do(IsPopBoxShow ? "call Game/popBox BtnClick 0" : "run");
+            bool affair = ScenePlayer.Find("Game/popBox/titleText").GetComponent<UnityEngine.UI.Text>().text == LgManager.GetLgById(534);
+            Do(IsPopBoxShow ? "call Game/popBox BtnClick " + (affair ? 1 : 0) : "run");
         }
         Assert.False(Game.TurnBased.IsBegin);
     }
