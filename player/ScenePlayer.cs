@@ -15,7 +15,7 @@ public class ScenePlayer
     public const string Help =
         "screen                         print the texts on screen, with their paths\n" +
         "call <path> <method> [args]    call a public method on a component of that object (a button);\n" +
-        "                               refused where the screen blocks it: outside the popup while it\n" +
+        "                               refused where the screen blocks it: under the popup while it\n" +
         "                               is shown, on the main screen while its lock is shown, and on a\n" +
         "                               popup button that is not shown\n" +
         "type <path> <text>             type text into an InputField\n" +
@@ -143,12 +143,27 @@ public class ScenePlayer
         return path == node || path.StartsWith(node + "/");
     }
 
+    /// <summary>Where the panel that holds this path stands among Game's children; a later one is drawn above.</summary>
+    private static int PanelIndex(string path)
+    {
+        string[] names = path.Split('/');
+        Transform game = Find("Game").transform;
+        for (int i = 0; names[0] == "Game" && names.Length > 1 && i < game.childCount; i++)
+        {
+            if (game.GetChild(i).name == names[1])
+            {
+                return i;
+            }
+        }
+        return -1;
+    }
+
     /// <summary>Why the scene's panels would block this press, or null when a player can make it.</summary>
     private static string Blocked(string path, string method, string[] args)
     {
         if (IsShown("Game/popBox"))
         {
-            if (!IsUnder(path, "Game/popBox"))
+            if (!IsUnder(path, "Game/popBox") && PanelIndex(path) < PanelIndex("Game/popBox"))
             {
                 return "the popup is shown; answer it first";
             }

@@ -77,7 +77,7 @@ public class LifeTest : SceneTest
         PeopleInfo parent = Self;
         BigInteger2.BigInteger inheritance = parent.Deposit + heir.Deposit;
 
-        Do("call Game/funcUI RebornClick", "call Game/popBox BtnClick 1", "call Game/popBox BtnClick -1");
+        Do("call Game/funcUI RebornClick", "call Game/popBox BtnClick 1");
         Do("call Game/commonlist001/list/cell0 BtnClick 0");
         Assert.Contains(LgManager.GetLgById(281), Screen);
         Do("call Game/commonlist001/list/cell1 BtnClick 0", "call Game/popBox BtnClick 0");
