@@ -146,7 +146,8 @@ public class DuBoUI : MonoBehaviour, IUIManager
 		if(inputfield.text == string.Empty)
 			return 0;
 		
-		long money = long.Parse(inputfield.text);
+		long money;
+		long.TryParse(inputfield.text, out money);
 
 		return money;
 	}
@@ -156,8 +157,8 @@ public class DuBoUI : MonoBehaviour, IUIManager
 		int point = GetSetPoint();
 
 
-		// Seeds from the current second of the minute, which is 0–59.
-		UnityEngine.Random.InitState(System.DateTime.Now.Second);
+		// Seeds from the clock, so the roll cannot be foreseen.
+		GlobaleData.ResetRandSeed();
 
 		int ranpoint = UnityEngine.Random.Range(1,7);
 

@@ -300,8 +300,7 @@ public class FamilyManager
 	public void RandDelOneLingYangChild()
 	{
 		PeoPleManager peopleM = Game.GameDataManager.PeopleM;
-		// First removes the first listed child aged 5 or older. If any children remain, one more
-		// is removed at random, so up to two can go per call.
+		// Removes the first listed child aged 5 or older; with none, one child is removed at random.
 		for (int i = 0; i < this.lingyanglist.Count; i++)
 		{
 			PeopleInfo peopleInfo = peopleM.GetPeopleInfo(this.lingyanglist[i]);
@@ -309,7 +308,7 @@ public class FamilyManager
 			{
 				peopleM.RemovePeoPle(peopleInfo.PeoPleID);
 				this.lingyanglist.RemoveAt(i);
-				break;
+				return;
 			}
 		}
 		int count = this.lingyanglist.Count;
@@ -361,9 +360,9 @@ public class FamilyManager
 	{
 		// Old adoptable children are removed from the people manager before the new ones are made.
 		this.DelAllLingYanChild();
-		// Reseeds the global Unity random state from the current wall-clock second, which affects
-		// every later Random call as well.
-		UnityEngine.Random.InitState(DateTime.Now.Second);
+		// Reseeds the global Unity random state from the clock, which affects every later Random
+		// call as well.
+		GlobaleData.ResetRandSeed();
 		// Generates 4 to 6 children, since the upper bound of the int Range is exclusive.
 		int num = UnityEngine.Random.Range(4, 7);
 		for (int i = 0; i < num; i++)
@@ -1044,10 +1043,10 @@ public class FamilyManager
 			peo.SetInitDeposit(UnityEngine.Random.Range(10, 1000));
 			return;
 		}
-		// The saved share of the wage is multiplied by the work age and by 9, then rounded down to
-		// a multiple of 100. For example, a 0.2 share of a 5000 wage with a work age of 18 gives
-		// 1000 * 18 * 9 = 162000.
-		long num4 = (long)(num * (float)wages) * (long)workAge * 9L;
+		// The saved share of the wage is multiplied by the years worked and by 9, then rounded down
+		// to a multiple of 100. For example, a 0.2 share of a 5000 wage after 10 years gives
+		// 1000 * 10 * 9 = 90000.
+		long num4 = (long)(num * (float)wages) * (long)num3 * 9L;
 		num4 = num4 / 100L * 100L;
 		peo.SetInitDeposit(num4);
 		UnityEngine.Debug.Log(peo.GetName() + "初始存款：" + num4.ToString());

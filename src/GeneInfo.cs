@@ -178,7 +178,7 @@ public class GeneInfo:CellDataInfo
 	public bool IsUpgradeFinish () 
 	{
 		int curday = Game.GameDataManager.Day;
-		int timesub = upgradeEndTime - curday - 1;
+		int timesub = upgradeEndTime - curday;
 		if(timesub <= 0)
 		{
 			return true;

@@ -7,6 +7,7 @@ public enum GeneType
     GeneType_zs = 1,
     GeneType_yz = 2,
     GeneType_lx = 3,
+    GeneType_jk = 4,
     GeneType_ms = 5,
     GeneType_xq = 6,
     GeneType_cs = 7,

@@ -158,7 +158,7 @@ public static class GlobaleData
 
     public static Color GetRedColor()
     {
-        return new Color(201f, 20, 50f, 255f) / 255f;
+        return new Color(201f, 55f, 86f, 255f) / 255f;
     }
 
     public static string GetRedColorHex()

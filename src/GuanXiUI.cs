@@ -665,7 +665,7 @@ public class GuanXiUI : MonoBehaviour,IUIManager
 				//借钱
 				long wages = selDateInfo.GetWages();
 				long helpMoney = 0;
-				bool isok = true;
+				bool isok = false;
 				if(wages == 0)
 				{
 					isok = true;
@@ -685,8 +685,8 @@ public class GuanXiUI : MonoBehaviour,IUIManager
 				{
 					int chance = 1 + selDateInfo.GetCof(selfInfo) - 10;
 					chance = Mathf.Min(70,chance);
-					if(UnityEngine.Random.Range(0,100) < chance)
-						isok = false;
+					if(UnityEngine.Random.Range(0,100) >= chance)
+						isok = true;
 				}
 
 				if(isok)

@@ -186,7 +186,7 @@ public class PeopleInfoEnum
 		{
 			isFollowParents = true;
 		}
-		else if(FollowID == 0)
+		else if(FollowID == 1)
 		{
 			isFollowParents = !sex;
 		}
@@ -247,7 +247,7 @@ public class PeopleInfoEnum
 		new GeneInfoStruct(GeneType.GeneType_zs, "智商基因", "初始智商值 +{0}"),
 		new GeneInfoStruct(GeneType.GeneType_yz, "颜值基因", "初始颜值值 +{0}"),
 		new GeneInfoStruct(GeneType.GeneType_lx, "良心基因", "初始良心值 +{0}"),
-		new GeneInfoStruct(GeneType.GeneType_lx, "健康基因", "初始健康值 +{0}"),
+		new GeneInfoStruct(GeneType.GeneType_jk, "健康基因", "初始健康值 +{0}"),
 		new GeneInfoStruct(GeneType.GeneType_ms, "名声基因", "初始名声值 +{0}"),
 		new GeneInfoStruct(GeneType.GeneType_xq, "心情基因", "初始心情值 +{0}"),
 		new GeneInfoStruct(GeneType.GeneType_cs, "长寿基因", "生命上限 +{0}年"),
@@ -345,9 +345,9 @@ public class PeopleInfoEnum
 	private static FangChanInfoStruct[] fangChanstu = new FangChanInfoStruct[]
 	{
 		new FangChanInfoStruct(FangChanType.FangChanType_taoyi, 50 * 10000, "旭辉上城 一室一厅", "建筑面积30㎡的一室一厅"),
-		new FangChanInfoStruct(FangChanType.FangChanType_taoer, 110 * 10000, "天岳一号 二室一厅", "建筑面积65㎡的一室一厅"),
-		new FangChanInfoStruct(FangChanType.FangChanType_taosan, 15 * 10000, "现代城 三室一厅", "建筑面积95㎡的一室一厅"),
-		new FangChanInfoStruct(FangChanType.FangChanType_taosi, 200 * 10000, "滨江华府 四室一厅", "建筑面积140㎡的一室一厅"),
+		new FangChanInfoStruct(FangChanType.FangChanType_taoer, 110 * 10000, "天岳一号 二室一厅", "建筑面积65㎡的二室一厅"),
+		new FangChanInfoStruct(FangChanType.FangChanType_taosan, 150 * 10000, "现代城 三室一厅", "建筑面积95㎡的三室一厅"),
+		new FangChanInfoStruct(FangChanType.FangChanType_taosi, 200 * 10000, "滨江华府 四室一厅", "建筑面积140㎡的四室一厅"),
 		new FangChanInfoStruct(FangChanType.FangChanType_xinghe, 500 * 10000, "星河one别墅", ""),
 		new FangChanInfoStruct(FangChanType.FangChanType_taohuayuan, 800 * 10000, "桃花源别墅", ""),
 		new FangChanInfoStruct(FangChanType.FangChanType_guojishengtai, 1000 * 10000, "国际生态新城别墅", ""),
@@ -359,8 +359,8 @@ public class PeopleInfoEnum
 		new FangChanInfoStruct(FangChanType.FangChanType_changtanyuanlu, 6000 * 10000, "长滩原麓别墅", ""),
 		new FangChanInfoStruct(FangChanType.FangChanType_tianyuanmuge, 7000 * 10000, "田园牧歌别墅", ""),
 		new FangChanInfoStruct(FangChanType.FangChanType_jinxiuxian, 8000 * 10000, "锦绣玺岸别墅", ""),
-		new FangChanInfoStruct(FangChanType.FangChanType_aerle, 9000 * 10000, "中俊天玺别墅", ""),
-		new FangChanInfoStruct(FangChanType.FangChanType_zhongjuntianxi, 10000 * 10000, "阳光阿尔勒别墅", ""),
+		new FangChanInfoStruct(FangChanType.FangChanType_aerle, 9000 * 10000, "阳光阿尔勒别墅", ""),
+		new FangChanInfoStruct(FangChanType.FangChanType_zhongjuntianxi, 10000 * 10000, "中俊天玺别墅", ""),
 		new FangChanInfoStruct(FangChanType.FangChanType_nanshanyuanzi, 15000 * 10000, "南山院子别墅", ""),
 	};
 	public static FangChanInfoStruct GetFangChanInfoStu(FangChanType type)
@@ -1021,8 +1021,8 @@ public class PeopleInfoEnum
 		
 		// 创建公司
 		new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_produce1, "不做打工人0", "创建{0}个自己的公司"),
-		new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_produce1, "不做打工人1", "创建{0}个自己的公司"),
-		new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_produce1, "不做打工人2", "创建{0}个自己的公司"),
+		new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_produce5, "不做打工人1", "创建{0}个自己的公司"),
+		new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_produce10, "不做打工人2", "创建{0}个自己的公司"),
 
 		// 星座成就
 		new ChengJiuInfoStruct(ChengJiuType.ChengJiuType_xingzuo_shuiping, "{0}", "所属{0}"),

@@ -180,6 +180,39 @@ public class FamilyTest : SceneTest
     }
 
     [Fact]
+    public void ASiblingWithoutWagesRefusesALoanAndOneWithMoneyMayListen()
+    {
+        NewGame();
+        PeopleInfo sibling = FamilyManager.BirthChild(Self.Father(), Self.Mother(), Self.DateOfBirth - 3 * GlobaleData.YearNum);
+        string character = PeopleInfoEnum.GetChengHu(PeopleInfoEnum.GetBrotherChengHu(Self, sibling)) + " " + sibling.GetName();
+        Do("call Game/funcUI GuanXiClick");
+        string cell = CellOf("Game/guanxi/list", sibling);
+        Do("call " + cell + " BtnClick 0", "call Game/popBox BtnClick 1");
+        Assert.StartsWith(string.Format(LgManager.GetLgById(309), character), Game.Instance.PopBox.GetCurDes());
+
+        sibling.GetWorkInfo().CopyInfo(Self.Father().GetWorkInfo());
+        sibling.AddMoney(100000000, BillType.BillType_othershouru);
+        bool listened = false;
+        for (int i = 0; i < 10 && !listened; i++)
+        {
+            sibling.AddCof(Self, 100);
+            Do("call Game/popBox BtnClick 0", "call " + cell + " BtnClick 0", "call Game/popBox BtnClick 1");
+            listened = Game.Instance.PopBox.GetCurDes().StartsWith(string.Format(LgManager.GetLgById(308), character));
+        }
+        Assert.True(listened);
+    }
+
+    [Fact]
+    public void AChildWhoFollowsTheFatherStillCallsHimFather()
+    {
+        NewGame();
+        PeopleInfo father = Self.Father();
+        Self.FollowID = 1;
+        Do("call Game/funcUI GuanXiClick");
+        Assert.Contains(string.Format("{0}/text1: {1}({2})", CellOf("Game/guanxi/list", father), father.GetName(), PeopleInfoEnum.GetChengHu(ChengHuType.ChengHuType_pade)), Screen);
+    }
+
+    [Fact]
     public void ADeadRelativeCannotBeVisited()
     {
         NewGame();

@@ -15,7 +15,9 @@ public class HoldingsTest : SceneTest
         Data.FamilyM.TiLi = GlobaleData.GetTiLiMax();
     }
 
-    private static FangChanInfo FirstHouse => (FangChanInfo)Game.Instance.FangchanUI.transform.Find("list/cell0").GetComponent<ScroViewCell>().Data;
+    private static FangChanInfo FirstHouse => House(0);
+
+    private static FangChanInfo House(int cell) => (FangChanInfo)Game.Instance.FangchanUI.transform.Find("list/cell" + cell).GetComponent<ScroViewCell>().Data;
 
     [Fact]
     public void AHouseIsBoughtSoldAndBoughtAgainAndTheLossShowsInTheBudget()
@@ -25,6 +27,7 @@ public class HoldingsTest : SceneTest
         Do("call Game/funcUI FangChanClick");
         FangChanInfo house = FirstHouse;
         long price = house.GetSellPrice();
+        Assert.True(House(2).GetSellPrice() > price);
         Self.AddMoney(3 * price, BillType.BillType_othershouru);
         Self.ResetBill();
         BigInteger deposit = Self.Deposit;
@@ -42,6 +45,7 @@ public class HoldingsTest : SceneTest
         Assert.True(Self.Deposit == deposit - 2 * (long)(price * 1.1f) + price);
 
         Do("call Game/fangchanui BackClick");
+        Assert.Contains("Game/funcUI/fangchangNode [shown]", Screen);
         string budget = PlayToBudget();
         long balance = Self.GetBillinfoList().Values.Sum(b => b.billtype == BillType.BillType_dailylife || b.billtype == BillType.BillType_xuefei || b.billtype == BillType.BillType_naifen ? -b.money : b.money);
         Assert.True(balance < -1000);
@@ -78,6 +82,11 @@ public class HoldingsTest : SceneTest
         Do("call Game/geneui/list/cell0 BtnClick -1", "call Game/popBox BtnClick 1");
         Assert.True(Self.Deposit == deposit - cost);
         Assert.Equal(gene.GetUpGradeCD() - 1, gene.GetUpgradeTime());
+        int today = Data.Day;
+        Data.Day = gene.upgradeEndTime - 1;
+        Do("call Game/geneui/list/cell0 BtnClick -1");
+        Assert.Contains(LgManager.GetLgById(207), Screen);
+        Data.Day = today;
         Do("call Game/geneui BackClick");
         PlayQuarter();
         Assert.Equal(1, gene.GetLevel());
@@ -97,6 +106,8 @@ public class HoldingsTest : SceneTest
         Assert.Contains(LgManager.GetLgById(69), Screen);
         Do("type Game/duboUI/inputfield 10000", "call Game/duboUI BtnClick 0");
         Assert.Contains(LgManager.GetLgById(441), Screen);
+        Do("type Game/duboUI/inputfield -", "call Game/duboUI BtnClick 0");
+        Assert.True(Self.Deposit == (win ? deposit + 80000 : deposit - 20000));
     }
 
     [Fact]
