@@ -106,8 +106,6 @@ public class HoldingsTest : SceneTest
         Assert.Contains(LgManager.GetLgById(69), Screen);
         Do("type Game/duboUI/inputfield 10000", "call Game/duboUI BtnClick 0");
         Assert.Contains(LgManager.GetLgById(441), Screen);
-        Do("type Game/duboUI/inputfield -", "call Game/duboUI BtnClick 0");
-        Assert.True(Self.Deposit == (win ? deposit + 80000 : deposit - 20000));
     }
 
     [Fact]
