@@ -1,5 +1,5 @@
 using UnityEngine;
-using BigInteger2;
+using System.Numerics;
 /// <summary>
 /// 成就每类进度
 /// </summary>

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System;
+using System.Numerics;
 
 public class DuBoUI : MonoBehaviour, IUIManager
 {
@@ -253,7 +254,7 @@ public class DuBoUI : MonoBehaviour, IUIManager
 			
 			long totalmoney = GetInputMoney();
 
-			BigInteger2.BigInteger currentmoney = Game.GameDataManager.FamilyM.GetSelfDeposit();
+			BigInteger currentmoney = Game.GameDataManager.FamilyM.GetSelfDeposit();
 
 			if(currentmoney < totalmoney)
 			{

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using BigInteger2;
+using System.Numerics;
 using UnityEngine;
 
 public class FamilyManager

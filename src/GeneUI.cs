@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using BigInteger2;
+using System.Numerics;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
+using System.Numerics;
 
 /// <summary>
 /// Family list screen: builds one scrolling list of parents, spouse, self, children and siblings,
@@ -436,10 +437,10 @@ public class GuanXiUI : MonoBehaviour,IUIManager
 					helpMoney = (long)(wages*UnityEngine.Random.Range(0.1f, 0.3f));
 				}
 
-				BigInteger2.BigInteger dipoist = selfInfo.Deposit;
+				BigInteger dipoist = selfInfo.Deposit;
 				// Money only moves when the deposit covers the whole amount; otherwise only a
 				// message is shown.
-				if(dipoist < (BigInteger2.BigInteger)helpMoney)
+				if(dipoist < helpMoney)
 				{
 					box.des = string.Format(LgManager.GetLgById(301));
 				}
@@ -557,8 +558,8 @@ public class GuanXiUI : MonoBehaviour,IUIManager
 					helpMoney = (long)(wages*UnityEngine.Random.Range(0.05f, 0.1f));
 				}
 				
-				BigInteger2.BigInteger dipoist = selfInfo.Deposit;
-				if(dipoist < (BigInteger2.BigInteger)helpMoney)
+				BigInteger dipoist = selfInfo.Deposit;
+				if(dipoist < helpMoney)
 				{
 					box.des = string.Format(LgManager.GetLgById(307));
 				}
@@ -675,8 +676,8 @@ public class GuanXiUI : MonoBehaviour,IUIManager
 					helpMoney = (long)(wages*UnityEngine.Random.Range(0.01f, 0.08f));
 				}
 
-				BigInteger2.BigInteger dipoist = selDateInfo.Deposit;
-				if(dipoist <(BigInteger2.BigInteger) helpMoney)
+				BigInteger dipoist = selDateInfo.Deposit;
+				if(dipoist < helpMoney)
 				{
 					isok = true;
 				}

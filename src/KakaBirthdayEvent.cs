@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using BigInteger2;
+using System.Numerics;
 
 public class KakaBirthdayEvent : GameEvent
 {

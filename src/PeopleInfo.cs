@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Security;
 using System.Xml;
-using BigInteger2;
+using System.Numerics;
 using UnityEngine;
 
 /// <summary>

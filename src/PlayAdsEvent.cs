@@ -1,4 +1,4 @@
-using BigInteger2;
+using System.Numerics;
 using UnityEngine;
 
 public class PlayAdsEvent : GameEvent

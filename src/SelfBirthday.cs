@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using BigInteger2;
+using System.Numerics;
 using UnityEngine;
 
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using BigInteger2;
+using System.Numerics;
 using Xunit;
 
 /// <summary>Houses, genes, dice, sports, companies and the assets screen.</summary>

@@ -8,7 +8,7 @@ public class LifeTest : SceneTest
     {
         NewGame();
         Data.ChengJiuM.WorkCount = 1;
-        BigInteger2.BigInteger deposit = Self.Deposit;
+        System.Numerics.BigInteger deposit = Self.Deposit;
         Do("call Game/funcUI ChengJiuCLick", "call Game/chengjiuUI/list/cell8 BtnClick 0");
         Assert.True(Self.Deposit == deposit + 1000);
         Assert.Contains("chengjiuUI/list/cell8/text3: 1/1  " + LgManager.GetLgById(460), Screen);
@@ -75,7 +75,7 @@ public class LifeTest : SceneTest
         PeopleInfo heir = FamilyManager.BirthChild(Self, partner, Data.Day - 15 * 360);
         EndLife();
         PeopleInfo parent = Self;
-        BigInteger2.BigInteger inheritance = parent.Deposit + heir.Deposit;
+        System.Numerics.BigInteger inheritance = parent.Deposit + heir.Deposit;
 
         Do("call Game/funcUI RebornClick", "call Game/popBox BtnClick 1");
         Do("call Game/commonlist001/list/cell0 BtnClick 0");

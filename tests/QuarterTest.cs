@@ -51,7 +51,7 @@ public class QuarterTest : SceneTest
             Do("call Game/newlifeui RandomClick");
         }
         Do("call Game/newlifeui BeginClick");
-        BigInteger2.BigInteger deposit = Self.Father().Deposit + Self.Mother().Deposit;
+        System.Numerics.BigInteger deposit = Self.Father().Deposit + Self.Mother().Deposit;
         string budget = PlayToBudget();
         long zhichu = 0;
         long shouru = 0;
