@@ -46,18 +46,18 @@ public class FamilyManager
 			YunDongInfo yunDongInfo = null;
 			for (int i = 0; i < this.yundonglist.Count; i++)
 			{
-				YunDongInfo yunDongInfo2 = this.yundonglist[i];
-				if (yunDongInfo2.YundongType == yunDongType)
+				YunDongInfo owned = this.yundonglist[i];
+				if (owned.YundongType == yunDongType)
 				{
-					yunDongInfo = yunDongInfo2;
+					yunDongInfo = owned;
 					break;
 				}
 			}
 			if (yunDongInfo == null)
 			{
-				YunDongInfo yunDongInfo3 = new YunDongInfo();
-				yunDongInfo3.YundongType = yunDongType;
-				datalist.Add(yunDongInfo3);
+				YunDongInfo placeholder = new YunDongInfo();
+				placeholder.YundongType = yunDongType;
+				datalist.Add(placeholder);
 			}
 			else
 			{
@@ -85,20 +85,20 @@ public class FamilyManager
 			GeneInfo geneInfo = null;
 			for (int i = 0; i < this.geneinfolist.Count; i++)
 			{
-				GeneInfo geneInfo2 = this.geneinfolist[i];
-				if (geneInfo2.Genetype == geneType)
+				GeneInfo owned = this.geneinfolist[i];
+				if (owned.Genetype == geneType)
 				{
-					geneInfo = geneInfo2;
+					geneInfo = owned;
 					break;
 				}
 			}
 			// Genes not yet owned show up as locked placeholders.
 			if (geneInfo == null)
 			{
-				GeneInfo geneInfo3 = new GeneInfo();
-				geneInfo3.Genetype = geneType;
-				geneInfo3.IsUnLock = false;
-				datalist.Add(geneInfo3);
+				GeneInfo placeholder = new GeneInfo();
+				placeholder.Genetype = geneType;
+				placeholder.IsUnLock = false;
+				datalist.Add(placeholder);
 			}
 			else
 			{
@@ -151,18 +151,18 @@ public class FamilyManager
 			FangChanInfo fangChanInfo = null;
 			for (int i = 0; i < this.fangchanList.Count; i++)
 			{
-				FangChanInfo fangChanInfo2 = this.fangchanList[i];
-				if (fangChanInfo2.FangchanType == fangChanType)
+				FangChanInfo owned = this.fangchanList[i];
+				if (owned.FangchanType == fangChanType)
 				{
-					fangChanInfo = fangChanInfo2;
+					fangChanInfo = owned;
 					break;
 				}
 			}
 			if (fangChanInfo == null)
 			{
-				FangChanInfo fangChanInfo3 = new FangChanInfo();
-				fangChanInfo3.FangchanType = fangChanType;
-				datalist.Add(fangChanInfo3);
+				FangChanInfo placeholder = new FangChanInfo();
+				placeholder.FangchanType = fangChanType;
+				datalist.Add(placeholder);
 			}
 			else
 			{
@@ -223,18 +223,18 @@ public class FamilyManager
 			ProduceInfo produceInfo = null;
 			for (int i = 0; i < this.produceinfolist.Count; i++)
 			{
-				ProduceInfo produceInfo2 = this.produceinfolist[i];
-				if (produceInfo2.Producetype == produceType)
+				ProduceInfo owned = this.produceinfolist[i];
+				if (owned.Producetype == produceType)
 				{
-					produceInfo = produceInfo2;
+					produceInfo = owned;
 					break;
 				}
 			}
 			if (produceInfo == null)
 			{
-				ProduceInfo produceInfo3 = new ProduceInfo();
-				produceInfo3.Producetype = produceType;
-				datalist.Add(produceInfo3);
+				ProduceInfo placeholder = new ProduceInfo();
+				placeholder.Producetype = produceType;
+				datalist.Add(placeholder);
 			}
 			else
 			{
@@ -324,18 +324,16 @@ public class FamilyManager
 	private void CreateLingYangCHild()
 	{
 		PeoPleManager peopleM = Game.GameDataManager.PeopleM;
-		int num = 360;
 		int day = Game.GameDataManager.Day;
-		PeopleInfo info = this.SelfInfo;
 		PeopleInfo peopleInfo = peopleM.GeneralPeopleInfo(false);
 		peopleInfo.Sex = (UnityEngine.Random.Range(0, 2) == 1);
 		peopleInfo.SurnameId = PeopleName.RandomSurName();
 		peopleInfo.NameId = PeopleName.RandomName(peopleInfo.Sex);
 		// An adoptable child is 0 to 2 whole years old plus a random birthday offset. A year here
 		// is 360 days.
-		peopleInfo.DateOfBirth = GlobaleData.GetDaysByOffset(day, -(UnityEngine.Random.Range(0, 3) * num + PeopleInfoEnum.RandomBirthday()));
+		peopleInfo.DateOfBirth = GlobaleData.GetDaysByOffset(day, -(UnityEngine.Random.Range(0, 3) * GlobaleData.YearNum + PeopleInfoEnum.RandomBirthday()));
 		peopleInfo.XueLi = XueLiType.XueLi_null;
-		peopleInfo.PlaceType = info.PlaceType;
+		peopleInfo.PlaceType = this.SelfInfo.PlaceType;
 		// 90% of adoptable children share the player's place, and 10% get a random one.
 		if (UnityEngine.Random.Range(0, 100) < 10)
 		{
@@ -346,12 +344,12 @@ public class FamilyManager
 			PeoAttr peoAttr = (PeoAttr)i;
 			// Attributes are rolled from 20 to 39. With a 5% chance per attribute they are rolled
 			// from 40 to 89 instead.
-			int num2 = UnityEngine.Random.Range(20, 40);
+			int attrValue = UnityEngine.Random.Range(20, 40);
 			if (UnityEngine.Random.Range(0, 100) < 5)
 			{
-				num2 = UnityEngine.Random.Range(40, 90);
+				attrValue = UnityEngine.Random.Range(40, 90);
 			}
-			peopleInfo.SetPeoAttr(peoAttr, num2);
+			peopleInfo.SetPeoAttr(peoAttr, attrValue);
 		}
 		this.lingyanglist.Add(peopleInfo.PeoPleID);
 	}
@@ -364,8 +362,8 @@ public class FamilyManager
 		// call as well.
 		GlobaleData.ResetRandSeed();
 		// Generates 4 to 6 children, since the upper bound of the int Range is exclusive.
-		int num = UnityEngine.Random.Range(4, 7);
-		for (int i = 0; i < num; i++)
+		int childCount = UnityEngine.Random.Range(4, 7);
+		for (int i = 0; i < childCount; i++)
 		{
 			this.CreateLingYangCHild();
 		}
@@ -393,15 +391,15 @@ public class FamilyManager
 		int workMaxLvl = PeopleInfoEnum.GetWorkMaxLvl();
 		// Offered jobs are rolled from level curlvl-2 to curlvl+2, with the lower bound kept at 0
 		// or above and the upper at the work max level. For example, curlvl 5 gives levels 3 to 7.
-		int num = curlvl - 2;
-		num = Mathf.Max(0, num);
-		int num2 = curlvl + 3;
-		num2 = Mathf.Min(workMaxLvl, num2);
+		int minLvl = curlvl - 2;
+		minLvl = Mathf.Max(0, minLvl);
+		int maxLvl = curlvl + 3;
+		maxLvl = Mathf.Min(workMaxLvl, maxLvl);
 		for (WorkType workType = WorkType.WorkType_chushi; workType < (WorkType)33; workType++)
 		{
 			WorkInfo workInfo = new WorkInfo();
 			workInfo.Worktype = workType;
-			workInfo.SetUseLvl(UnityEngine.Random.Range(num, num2));
+			workInfo.SetUseLvl(UnityEngine.Random.Range(minLvl, maxLvl));
 			workInfo.Seed = UnityEngine.Random.Range(100, 10000000);
 			this.playerWorklist.Add(workInfo);
 		}
@@ -460,7 +458,7 @@ public class FamilyManager
 			list.Add(this.SelfInfo.Father());
 			list.Add(this.SelfInfo.Mother());
 			int spouseID = this.SelfInfo.SpouseID;
-			List<PeopleInfo> list2 = new List<PeopleInfo>();
+			List<PeopleInfo> usable = new List<PeopleInfo>();
 			// Null entries, such as a missing spouse or parent, are filtered out by IsCanUse
 			// before any affection change.
 			for (int i = 0; i < list.Count; i++)
@@ -468,34 +466,34 @@ public class FamilyManager
 				PeopleInfo peopleInfo = (PeopleInfo)list[i];
 				if (PeopleInfo.IsCanUse(peopleInfo))
 				{
-					list2.Add(peopleInfo);
+					usable.Add(peopleInfo);
 				}
 			}
-			for (int j = 0; j < list2.Count; j++)
+			for (int j = 0; j < usable.Count; j++)
 			{
-				PeopleInfo peopleInfo2 = list2[j];
-				int cof = peopleInfo2.GetCof(this.SelfInfo);
+				PeopleInfo contact = usable[j];
+				int cof = contact.GetCof(this.SelfInfo);
 				if (0 < cof)
 				{
 					// Each quarter, positive affection toward the player drops by 2 with a chance
 					// of 20% for the spouse, 30% for other opposite-sex contacts, and 18% for
 					// parents. A further 1% roll can take off another 2.
-					int num = 20;
-					if (spouseID != peopleInfo2.PeoPleID)
+					int dropChance = 20;
+					if (spouseID != contact.PeoPleID)
 					{
-						num = 30;
+						dropChance = 30;
 					}
-					if (peopleInfo2.PeoPleID == this.SelfInfo.FatherID || peopleInfo2.PeoPleID == this.SelfInfo.MotherID)
+					if (contact.PeoPleID == this.SelfInfo.FatherID || contact.PeoPleID == this.SelfInfo.MotherID)
 					{
-						num = 18;
+						dropChance = 18;
 					}
-					if (UnityEngine.Random.Range(0, 100) < num)
+					if (UnityEngine.Random.Range(0, 100) < dropChance)
 					{
-						peopleInfo2.AddCof(this.SelfInfo, -2);
+						contact.AddCof(this.SelfInfo, -2);
 					}
 					if (UnityEngine.Random.Range(0, 100) == 88)
 					{
-						peopleInfo2.AddCof(this.SelfInfo, -2);
+						contact.AddCof(this.SelfInfo, -2);
 					}
 				}
 			}
@@ -511,16 +509,16 @@ public class FamilyManager
 				}
 				else
 				{
-					bool flag = UnityEngine.Random.Range(0, 2) == 1;
-					if (flag && count < 10)
+					bool addChild = UnityEngine.Random.Range(0, 2) == 1;
+					if (addChild && count < 10)
 					{
 						this.CreateLingYangCHild();
 					}
 					if (10 <= count)
 					{
-						flag = false;
+						addChild = false;
 					}
-					if (!flag)
+					if (!addChild)
 					{
 						this.RandDelOneLingYangChild();
 					}
@@ -531,10 +529,10 @@ public class FamilyManager
 
 	public bool IsCanAddTiLi()
 	{
-		TimeInfo timeInfo = GlobaleData.GetTimeInfo(this.addtiliday);
-		TimeInfo timeInfo2 = Game.GameDataManager.GetTimeInfo();
+		TimeInfo lastAddTime = GlobaleData.GetTimeInfo(this.addtiliday);
+		TimeInfo today = Game.GameDataManager.GetTimeInfo();
 		// Stamina can be added once per calendar month of game time.
-		return timeInfo.year != timeInfo2.year || timeInfo.month != timeInfo2.month;
+		return lastAddTime.year != today.year || lastAddTime.month != today.month;
 	}
 
 	public void SetAddTiLiTime(int day)
@@ -566,44 +564,44 @@ public class FamilyManager
 	public int GetParentsCofMid()
 	{
 		int followID = this.SelfInfo.FollowID;
-		int num = 0;
-		int num2 = 0;
+		int parentCount = 0;
+		int cofSum = 0;
 		if (followID == 0)
 		{
 			if (PeopleInfo.IsCanUse(this.fatherInfo))
 			{
-				num++;
-				num2 += this.fatherInfo.GetCof(this.SelfInfo);
+				parentCount++;
+				cofSum += this.fatherInfo.GetCof(this.SelfInfo);
 			}
 			if (PeopleInfo.IsCanUse(this.motherInfo))
 			{
-				num++;
-				num2 += this.motherInfo.GetCof(this.SelfInfo);
+				parentCount++;
+				cofSum += this.motherInfo.GetCof(this.SelfInfo);
 			}
 		}
 		else if (followID == 1)
 		{
 			if (PeopleInfo.IsCanUse(this.fatherInfo))
 			{
-				num++;
-				num2 += this.fatherInfo.GetCof(this.SelfInfo);
+				parentCount++;
+				cofSum += this.fatherInfo.GetCof(this.SelfInfo);
 			}
 		}
 		else if (PeopleInfo.IsCanUse(this.motherInfo))
 		{
-			num++;
-			num2 += this.motherInfo.GetCof(this.SelfInfo);
+			parentCount++;
+			cofSum += this.motherInfo.GetCof(this.SelfInfo);
 		}
-		if (num == 0)
+		if (parentCount == 0)
 		{
 			return 0;
 		}
 		// The result is the average affection of the parents counted under FollowID, clamped to 0
 		// to 100. With no usable parent it is 0.
-		int num3 = num2 / num;
-		num3 = Mathf.Max(0, num3);
-		num3 = Mathf.Min(100, num3);
-		return num3;
+		int cofMid = cofSum / parentCount;
+		cofMid = Mathf.Max(0, cofMid);
+		cofMid = Mathf.Min(100, cofMid);
+		return cofMid;
 	}
 
 	public BigInteger GetParentsDespit()
@@ -622,12 +620,12 @@ public class FamilyManager
 	{
 		List<PeopleInfo> list = new List<PeopleInfo>();
 		FamilyManager.GetParentsList(ref list, this.SelfInfo, true);
-		long num = 0L;
+		long wages = 0L;
 		for (int i = 0; i < list.Count; i++)
 		{
-			num += list[i].GetWages();
+			wages += list[i].GetWages();
 		}
-		return num;
+		return wages;
 	}
 
 	public BigInteger GetSelfDeposit()
@@ -642,12 +640,12 @@ public class FamilyManager
 		{
 			return true;
 		}
-		bool flag = this.GetParentsDespit() >= m;
-		if (!flag && isTips)
+		bool isEnough = this.GetParentsDespit() >= m;
+		if (!isEnough && isTips)
 		{
 			Game.Instance.LogTextUI.Show(LgManager.GetLgById(46), LogType.LogType_error);
 		}
-		return flag;
+		return isEnough;
 	}
 
 	public bool SelfDespotIsEnough(BigInteger m, bool isTips)
@@ -656,12 +654,12 @@ public class FamilyManager
 		{
 			return true;
 		}
-		bool flag = this.GetSelfDeposit() >= m;
-		if (!flag && isTips)
+		bool isEnough = this.GetSelfDeposit() >= m;
+		if (!isEnough && isTips)
 		{
 			Game.Instance.LogTextUI.Show(LgManager.GetLgById(91), LogType.LogType_error);
 		}
-		return flag;
+		return isEnough;
 	}
 
 	public int GetBrotherList(PeopleInfo owninfo, ref List<CellDataInfo> brotherlist)
@@ -730,61 +728,61 @@ public class FamilyManager
 	public static int GetParentsList(ref List<PeopleInfo> peolist, PeopleInfo info, bool ishandleDead = false)
 	{
 		int followID = info.FollowID;
-		PeopleInfo peopleInfo = info.Father();
-		PeopleInfo peopleInfo2 = info.Mother();
-		Func<PeopleInfo, bool, PeopleInfo> func = delegate(PeopleInfo p1, bool b)
+		PeopleInfo father = info.Father();
+		PeopleInfo mother = info.Mother();
+		Func<PeopleInfo, bool, PeopleInfo> keepPeople = delegate(PeopleInfo peo, bool skipDead)
 		{
-			if (p1 == null)
+			if (peo == null)
 			{
 				return null;
 			}
-			if (!b)
+			if (!skipDead)
 			{
-				return p1;
+				return peo;
 			}
-			if (!p1.IsDead())
+			if (!peo.IsDead())
 			{
-				return p1;
+				return peo;
 			}
 			return null;
 		};
 		if (followID == 0)
 		{
-			PeopleInfo peopleInfo3 = func(peopleInfo, ishandleDead);
-			if (peopleInfo3 != null)
+			PeopleInfo keptFather = keepPeople(father, ishandleDead);
+			if (keptFather != null)
 			{
-				peolist.Add(peopleInfo3);
+				peolist.Add(keptFather);
 			}
-			PeopleInfo peopleInfo4 = func(peopleInfo2, ishandleDead);
-			if (peopleInfo4 != null)
+			PeopleInfo keptMother = keepPeople(mother, ishandleDead);
+			if (keptMother != null)
 			{
-				peolist.Add(peopleInfo4);
+				peolist.Add(keptMother);
 			}
 		}
 		else if (followID == 1)
 		{
-			PeopleInfo peopleInfo5 = func(peopleInfo, ishandleDead);
-			if (peopleInfo5 != null)
+			PeopleInfo keptFather = keepPeople(father, ishandleDead);
+			if (keptFather != null)
 			{
-				peolist.Add(peopleInfo5);
+				peolist.Add(keptFather);
 			}
-			PeopleInfo peopleInfo6 = func(peopleInfo.Spouse(), ishandleDead);
-			if (peopleInfo6 != null)
+			PeopleInfo fatherSpouse = keepPeople(father.Spouse(), ishandleDead);
+			if (fatherSpouse != null)
 			{
-				peolist.Add(peopleInfo6);
+				peolist.Add(fatherSpouse);
 			}
 		}
 		else
 		{
-			PeopleInfo peopleInfo7 = func(peopleInfo2, ishandleDead);
-			if (peopleInfo7 != null)
+			PeopleInfo keptMother = keepPeople(mother, ishandleDead);
+			if (keptMother != null)
 			{
-				peolist.Add(peopleInfo7);
+				peolist.Add(keptMother);
 			}
-			PeopleInfo peopleInfo8 = func(peopleInfo2.Spouse(), ishandleDead);
-			if (peopleInfo8 != null)
+			PeopleInfo motherSpouse = keepPeople(mother.Spouse(), ishandleDead);
+			if (motherSpouse != null)
 			{
-				peolist.Add(peopleInfo8);
+				peolist.Add(motherSpouse);
 			}
 		}
 		return peolist.Count;
@@ -803,77 +801,76 @@ public class FamilyManager
 		this.DelOldPlayerData();
 		GlobaleData.ResetRandSeed();
 		UnityEngine.Debug.Log("init familyinfo");
-		int num = 360;
 		int day = Game.GameDataManager.Day;
 		PeoPleManager peopleM = Game.GameDataManager.PeopleM;
 		this.fatherInfo = peopleM.GeneralPeopleInfo(true);
-		int num2 = 20;
-		int num3 = UnityEngine.Random.Range(num2, 50);
+		int minParentAge = 20;
+		int fatherAge = UnityEngine.Random.Range(minParentAge, 50);
 		// The mother's age is drawn around the father's age with a spread of 3 years, then clamped
 		// to 20 to 55 years.
-		int n = (int)GlobaleData.NormalRand((float)num3, 3f);
-		n = Mathf.Max(num2, n);
-		n = Mathf.Min(55, n);
-		XueLiType xueLiType = XueLiType.XueLi_null;
+		int motherAge = (int)GlobaleData.NormalRand(fatherAge, 3f);
+		motherAge = Mathf.Max(minParentAge, motherAge);
+		motherAge = Mathf.Min(55, motherAge);
+		XueLiType fatherXueLi = XueLiType.XueLi_null;
 		// Father's education: 50% daxue, 25% gaozhong, 10% chuzhong, 7% xiaoxue, 5% youeryuan, and
 		// 3% none.
-		int num4 = UnityEngine.Random.Range(0, 100);
-		if (num4 < 50)
+		int roll = UnityEngine.Random.Range(0, 100);
+		if (roll < 50)
 		{
-			xueLiType = XueLiType.XueLi_daxue;
+			fatherXueLi = XueLiType.XueLi_daxue;
 		}
-		else if (num4 < 75)
+		else if (roll < 75)
 		{
-			xueLiType = XueLiType.XueLi_gaozhong;
+			fatherXueLi = XueLiType.XueLi_gaozhong;
 		}
-		else if (num4 < 85)
+		else if (roll < 85)
 		{
-			xueLiType = XueLiType.XueLi_chuzhong;
+			fatherXueLi = XueLiType.XueLi_chuzhong;
 		}
-		else if (num4 < 92)
+		else if (roll < 92)
 		{
-			xueLiType = XueLiType.XueLi_xiaoxue;
+			fatherXueLi = XueLiType.XueLi_xiaoxue;
 		}
-		else if (num4 < 97)
+		else if (roll < 97)
 		{
-			xueLiType = XueLiType.XueLi_youeryuan;
+			fatherXueLi = XueLiType.XueLi_youeryuan;
 		}
 		// Mother's education: 70% one step below the father (never below 0), 18% the same, 7% one
 		// step above (capped at 5), and 5% a random value from 0 to 5.
-		XueLiType xueLiType2 = (XueLiType)UnityEngine.Random.Range(0, 6);
-		num4 = UnityEngine.Random.Range(0, 100);
-		if (num4 < 70)
+		XueLiType motherXueLi = (XueLiType)UnityEngine.Random.Range(0, 6);
+		roll = UnityEngine.Random.Range(0, 100);
+		if (roll < 70)
 		{
-			int v = (int)(xueLiType - 1);
+			int v = (int)(fatherXueLi - 1);
 			v = Mathf.Max(0, v);
-			xueLiType2 = (XueLiType)v;
+			motherXueLi = (XueLiType)v;
 		}
-		else if (num4 < 88)
+		else if (roll < 88)
 		{
-			xueLiType2 = xueLiType;
+			motherXueLi = fatherXueLi;
 		}
-		else if (num4 < 95)
+		else if (roll < 95)
 		{
-			int v2 = (int)(xueLiType + 1);
-			v2 = Mathf.Min(v2, 5);
-			xueLiType2 = (XueLiType)v2;
+			int v = (int)(fatherXueLi + 1);
+			v = Mathf.Min(v, 5);
+			motherXueLi = (XueLiType)v;
 		}
 		// The setter caps this value at GetTiLiMax.
 		this.TiLi = 100;
 		this.fatherInfo.IsFinishLearn = true;
 		this.fatherInfo.Sex = false;
-		this.fatherInfo.XueLi = xueLiType;
+		this.fatherInfo.XueLi = fatherXueLi;
 		this.fatherInfo.SetLearnLevel(FamilyManager.GetLearnLvlByXueLi(this.fatherInfo.XueLi, UnityEngine.Random.Range(0, PeopleInfoEnum.GetSchoolMaxLvl()), UnityEngine.Random.Range(0.1f, 0.4f)));
 		for (int i = 0; i < 7; i++)
 		{
 			PeoAttr peoAttr = (PeoAttr)i;
 			// Each step of education raises both bounds of the attribute roll by 5.
-			int num5 = UnityEngine.Random.Range(90 + (int)this.fatherInfo.XueLi * 5, 160 + (int)this.fatherInfo.XueLi * 5);
-			this.fatherInfo.SetPeoAttr(peoAttr, num5);
+			int attrValue = UnityEngine.Random.Range(90 + (int)this.fatherInfo.XueLi * 5, 160 + (int)this.fatherInfo.XueLi * 5);
+			this.fatherInfo.SetPeoAttr(peoAttr, attrValue);
 		}
 		this.fatherInfo.SurnameId = PeopleName.RandomSurName();
 		this.fatherInfo.NameId = PeopleName.RandomName(this.fatherInfo.Sex);
-		this.fatherInfo.DateOfBirth = GlobaleData.GetDaysByOffset(day, -num3 * num + PeopleInfoEnum.RandomBirthday());
+		this.fatherInfo.DateOfBirth = GlobaleData.GetDaysByOffset(day, -fatherAge * GlobaleData.YearNum + PeopleInfoEnum.RandomBirthday());
 		this.fatherInfo.PlaceType = PeopleInfoEnum.RandomPlace();
 		FamilyManager.FindWork(this.fatherInfo, false);
 		FamilyManager.SetInitDespot(this.fatherInfo);
@@ -881,17 +878,17 @@ public class FamilyManager
 		this.motherInfo = peopleM.GeneralPeopleInfo(true);
 		this.motherInfo.IsFinishLearn = true;
 		this.motherInfo.Sex = true;
-		this.motherInfo.XueLi = xueLiType2;
+		this.motherInfo.XueLi = motherXueLi;
 		this.motherInfo.SetLearnLevel(FamilyManager.GetLearnLvlByXueLi(this.motherInfo.XueLi, UnityEngine.Random.Range(0, PeopleInfoEnum.GetSchoolMaxLvl()), UnityEngine.Random.Range(0.08f, 0.41f)));
 		for (int j = 0; j < 7; j++)
 		{
-			PeoAttr peoAttr2 = (PeoAttr)j;
-			int num6 = UnityEngine.Random.Range(80 + (int)this.motherInfo.XueLi * 5, 150 + (int)this.motherInfo.XueLi * 5);
-			this.motherInfo.SetPeoAttr(peoAttr2, num6);
+			PeoAttr peoAttr = (PeoAttr)j;
+			int attrValue = UnityEngine.Random.Range(80 + (int)this.motherInfo.XueLi * 5, 150 + (int)this.motherInfo.XueLi * 5);
+			this.motherInfo.SetPeoAttr(peoAttr, attrValue);
 		}
 		this.motherInfo.SurnameId = PeopleName.RandomSurName();
 		this.motherInfo.NameId = PeopleName.RandomName(this.motherInfo.Sex);
-		this.motherInfo.DateOfBirth = GlobaleData.GetDaysByOffset(day, -n * num + PeopleInfoEnum.RandomBirthday());
+		this.motherInfo.DateOfBirth = GlobaleData.GetDaysByOffset(day, -motherAge * GlobaleData.YearNum + PeopleInfoEnum.RandomBirthday());
 		this.motherInfo.PlaceType = this.fatherInfo.PlaceType;
 		FamilyManager.FindWork(this.motherInfo, false);
 		FamilyManager.SetInitDespot(this.motherInfo);
@@ -902,32 +899,30 @@ public class FamilyManager
 		}
 		// The father becomes the family root, which GetRootPeopleInfo reads back.
 		this.rootinfoKey = this.fatherInfo.PeoPleID;
-		int dateOfBirth = this.fatherInfo.DateOfBirth;
-		int dateOfBirth2 = this.motherInfo.DateOfBirth;
 		// The marriage day falls at least 19 years of 360 days after the later of the two parents'
 		// births, and at most one year before today. The Min keeps the value at or below that
 		// upper bound even when the range is empty.
-		int num7 = (num2 - 1) * num;
-		int num8 = Mathf.Max(dateOfBirth + num7, dateOfBirth2 + num7);
-		int num9 = day - num;
-		int num10 = UnityEngine.Random.Range(num8, num9);
-		num10 = Mathf.Min(num9, num10);
-		FamilyManager.JieHun(this.fatherInfo, this.motherInfo, num10);
+		int marryAgeDays = (minParentAge - 1) * GlobaleData.YearNum;
+		int earliestMarryDay = Mathf.Max(this.fatherInfo.DateOfBirth + marryAgeDays, this.motherInfo.DateOfBirth + marryAgeDays);
+		int yearBeforeToday = day - GlobaleData.YearNum;
+		int marryDay = UnityEngine.Random.Range(earliestMarryDay, yearBeforeToday);
+		marryDay = Mathf.Min(yearBeforeToday, marryDay);
+		FamilyManager.JieHun(this.fatherInfo, this.motherInfo, marryDay);
 		// The first birth is tried 300 days after the marriage. After a birth the next try waits
 		// 750 to 899 days. After a failed try it waits about 58 days, never less than 20.
-		int num12 = num10 + 300;
-		while (num12 < num9)
+		int tryDay = marryDay + 300;
+		while (tryDay < yearBeforeToday)
 		{
-			if (FamilyManager.GetAutoBitrhChildWish(this.fatherInfo, this.motherInfo, num12))
+			if (FamilyManager.GetAutoBitrhChildWish(this.fatherInfo, this.motherInfo, tryDay))
 			{
-				FamilyManager.BirthChild(this.fatherInfo, this.motherInfo, num12);
-				num12 += UnityEngine.Random.Range(num * 2 + 30, num * 2 + 180);
+				FamilyManager.BirthChild(this.fatherInfo, this.motherInfo, tryDay);
+				tryDay += UnityEngine.Random.Range(GlobaleData.YearNum * 2 + 30, GlobaleData.YearNum * 2 + 180);
 			}
 			else
 			{
-				int num13 = (int)GlobaleData.NormalRand(58f, 3f);
-				num13 = Mathf.Max(20, num13);
-				num12 += num13;
+				int waitDays = (int)GlobaleData.NormalRand(58f, 3f);
+				waitDays = Mathf.Max(20, waitDays);
+				tryDay += waitDays;
 			}
 		}
 		// The player is born only after the simulated siblings, so on the shown path the siblings
@@ -940,33 +935,31 @@ public class FamilyManager
 		// Every sibling except the player is aged up through the missed quarterly settlements.
 		for (int k = 0; k < list.Count; k++)
 		{
-			PeopleInfo peopleInfo2 = (PeopleInfo)list[k];
-			if (peopleInfo2.PeoPleID != this.selfInfoKey)
+			PeopleInfo child = (PeopleInfo)list[k];
+			if (child.PeoPleID != this.selfInfoKey)
 			{
-				this.InitParentsChildData((PeopleInfo)list[k]);
+				this.InitParentsChildData(child);
 			}
 		}
 	}
 
 	private void InitParentsChildData(PeopleInfo child)
 	{
-		int dateOfBirth = child.DateOfBirth;
 		int day = Game.GameDataManager.Day;
-		int num = 90;
-		int num2 = dateOfBirth;
+		int jiduDays = 90;
+		int settleDay = child.DateOfBirth;
 		// Runs one settlement every 90 days from the child's birth up to today. For example, a
 		// child born 400 days ago gets 5 settlements.
-		while (num2 < day)
+		while (settleDay < day)
 		{
-			child.JiDuEndSettlement(num2);
-			num2 += num;
+			child.JiDuEndSettlement(settleDay);
+			settleDay += jiduDays;
 		}
 	}
 
 	public static PeopleInfo GeneralLover(PeopleInfo targetinfo)
 	{
 		XueLiType xueLiType = targetinfo.XueLi;
-		int num = 360;
 		PeopleInfo peopleInfo = Game.GameDataManager.PeopleM.GeneralPeopleInfo(true);
 		peopleInfo.Sex = !targetinfo.Sex;
 		peopleInfo.SurnameId = PeopleName.RandomSurName();
@@ -974,40 +967,40 @@ public class FamilyManager
 		peopleInfo.PlaceType = PeopleInfoEnum.RandomPlace();
 		// A lover is born between 3 years earlier and 2 years later than the target, plus a
 		// birthday offset.
-		peopleInfo.DateOfBirth = targetinfo.DateOfBirth + UnityEngine.Random.Range(-3, 3) * num + PeopleInfoEnum.RandomBirthday();
+		peopleInfo.DateOfBirth = targetinfo.DateOfBirth + UnityEngine.Random.Range(-3, 3) * GlobaleData.YearNum + PeopleInfoEnum.RandomBirthday();
 		peopleInfo.IsPlayerFamily = false;
 		for (int i = 0; i < 7; i++)
 		{
 			PeoAttr peoAttr = (PeoAttr)i;
-			float peoAttr2 = targetinfo.GetPeoAttr(peoAttr);
+			float targetValue = targetinfo.GetPeoAttr(peoAttr);
 			// Each attribute is drawn from 80% to 120% of the target's value.
-			float num2 = peoAttr2 * 0.8f;
-			float max = peoAttr2 * 1.2f;
-			float num3 = UnityEngine.Random.Range(num2, max);
-			peopleInfo.SetPeoAttr(peoAttr, num3);
+			float min = targetValue * 0.8f;
+			float max = targetValue * 1.2f;
+			float attrValue = UnityEngine.Random.Range(min, max);
+			peopleInfo.SetPeoAttr(peoAttr, attrValue);
 		}
 		peopleInfo.XueLi = XueLiType.XueLi_null;
-		XueLiType xueLiType2 = XueLiType.XueLi_null;
+		XueLiType loverXueLi = XueLiType.XueLi_null;
 		// Lover's education: 50% one step below the target (at least 0), 35% the same, 5% one step
 		// above (capped at 5), and 10% none.
-		int num4 = UnityEngine.Random.Range(0, 100);
-		if (num4 < 50)
+		int roll = UnityEngine.Random.Range(0, 100);
+		if (roll < 50)
 		{
 			int v = (int)(xueLiType - 1);
 			v = Mathf.Max(0, v);
-			xueLiType2 = (XueLiType)v;
+			loverXueLi = (XueLiType)v;
 		}
-		else if (num4 < 85)
+		else if (roll < 85)
 		{
-			xueLiType2 = xueLiType;
+			loverXueLi = xueLiType;
 		}
-		else if (num4 < 90)
+		else if (roll < 90)
 		{
-			int v2 = (int)(xueLiType + 1);
-			v2 = Mathf.Min(v2, 5);
-			xueLiType2 = (XueLiType)v2;
+			int v = (int)(xueLiType + 1);
+			v = Mathf.Min(v, 5);
+			loverXueLi = (XueLiType)v;
 		}
-		peopleInfo.XueLi = xueLiType2;
+		peopleInfo.XueLi = loverXueLi;
 		peopleInfo.SetLearnLevel(FamilyManager.GetLearnLvlByXueLi(peopleInfo.XueLi, UnityEngine.Random.Range(0, PeopleInfoEnum.GetSchoolMaxLvl()), UnityEngine.Random.Range(0.1f, 0.4f)));
 		FamilyManager.FindWork(peopleInfo, false);
 		FamilyManager.SetInitDespot(peopleInfo);
@@ -1016,29 +1009,28 @@ public class FamilyManager
 		peopleInfo.MotherID = 0;
 		targetinfo.AddLovers(peopleInfo);
 		peopleInfo.AddLovers(targetinfo);
-		int num5 = XiangQinUI.GetCofBiaoBaiLimit();
+		int cof = XiangQinUI.GetCofBiaoBaiLimit();
 		// Both people start at the confession threshold plus or minus 10, so some lovers start
 		// below it.
-		num5 = UnityEngine.Random.Range(num5 - 10, num5 + 11);
-		targetinfo.AddCof(peopleInfo, num5);
-		peopleInfo.AddCof(targetinfo, num5);
+		cof = UnityEngine.Random.Range(cof - 10, cof + 11);
+		targetinfo.AddCof(peopleInfo, cof);
+		peopleInfo.AddCof(targetinfo, cof);
 		return peopleInfo;
 	}
 
 	public static void SetInitDespot(PeopleInfo peo)
 	{
-		bool sex = peo.Sex;
 		// The share of wages saved is drawn around 0.18 when Sex is true and around 0.28
 		// otherwise, then clamped to the range 0.05 to 0.45.
-		float num = sex ? GlobaleData.NormalRand(0.18f, 0.1f) : GlobaleData.NormalRand(0.28f, 0.1f);
-		num = Mathf.Max(0.05f, num);
-		num = Mathf.Min(0.45f, num);
+		float saveRate = peo.Sex ? GlobaleData.NormalRand(0.18f, 0.1f) : GlobaleData.NormalRand(0.28f, 0.1f);
+		saveRate = Mathf.Max(0.05f, saveRate);
+		saveRate = Mathf.Min(0.45f, saveRate);
 		long wages = peo.GetWages();
-		int num2 = peo.Age();
+		int age = peo.Age();
 		int workAge = GlobaleData.GetWorkAge();
-		int num3 = num2 - workAge;
+		int workYears = age - workAge;
 		// Anyone not yet past the work age starts with a small random deposit of 10 to 999.
-		if (num3 <= 0)
+		if (workYears <= 0)
 		{
 			peo.SetInitDeposit(UnityEngine.Random.Range(10, 1000));
 			return;
@@ -1046,44 +1038,43 @@ public class FamilyManager
 		// The saved share of the wage is multiplied by the years worked and by 9, then rounded down
 		// to a multiple of 100. For example, a 0.2 share of a 5000 wage after 10 years gives
 		// 1000 * 10 * 9 = 90000.
-		long num4 = (long)(num * (float)wages) * (long)num3 * 9L;
-		num4 = num4 / 100L * 100L;
-		peo.SetInitDeposit(num4);
-		UnityEngine.Debug.Log(peo.GetName() + "初始存款：" + num4.ToString());
+		long deposit = (long)(saveRate * wages) * workYears * 9L;
+		deposit = deposit / 100L * 100L;
+		peo.SetInitDeposit(deposit);
+		UnityEngine.Debug.Log(peo.GetName() + "初始存款：" + deposit.ToString());
 	}
 
 	public static string RandomPeoAttr(PeopleInfo info, int dir, int rate, List<PeoAttr> attrlist = null, int type = 0)
 	{
 		if (UnityEngine.Random.Range(0, 100) < rate)
 		{
-			int num = UnityEngine.Random.Range(0, 7);
+			int attrIndex = UnityEngine.Random.Range(0, 7);
 			// A non-empty attrlist limits the choice to its attributes. Otherwise any of the 7
 			// attributes can be picked.
 			if (attrlist != null && 0 < attrlist.Count)
 			{
 				int count = attrlist.Count;
 				int index = UnityEngine.Random.Range(0, count);
-				num = (int)attrlist[index];
+				attrIndex = (int)attrlist[index];
 			}
 			// The attribute changes by 2 with 80% chance, 3 with 15%, and 4 with 5%. The sign
 			// comes from dir.
-			int num2 = 2;
-			int num3 = UnityEngine.Random.Range(0, 100);
-			if (num3 < 15)
+			int change = 2;
+			int roll = UnityEngine.Random.Range(0, 100);
+			if (roll < 15)
 			{
-				num2 = 3;
+				change = 3;
 			}
-			else if (num3 < 20)
+			else if (roll < 20)
 			{
-				num2 = 4;
+				change = 4;
 			}
-			num2 *= dir;
+			change *= dir;
 			List<PeoAttrInfo> list = new List<PeoAttrInfo>();
-			PeoAttrInfo item = new PeoAttrInfo((PeoAttr)num, num2);
+			PeoAttrInfo item = new PeoAttrInfo((PeoAttr)attrIndex, change);
 			list.Add(item);
 			info.AddPeoAttr(list);
-			string result = PeopleInfoEnum.PeoAttrChange(list, type);
-			return result;
+			return PeopleInfoEnum.PeoAttrChange(list, type);
 		}
 		return string.Empty;
 	}
@@ -1094,10 +1085,10 @@ public class FamilyManager
 		{
 			// The affection change is 1 or 2 times dir, and it is applied only to peo0's view of
 			// peo1.
-			int num = UnityEngine.Random.Range(1, 3);
-			num *= dir;
-			string result = LgManager.AddHaoGanduStr(num);
-			peo0.AddCof(peo1, num);
+			int change = UnityEngine.Random.Range(1, 3);
+			change *= dir;
+			string result = LgManager.AddHaoGanduStr(change);
+			peo0.AddCof(peo1, change);
 			return result;
 		}
 		return string.Empty;
@@ -1107,25 +1098,24 @@ public class FamilyManager
 	{
 		// Arranges the pair so the second person has Sex true. Two people with the same Sex value
 		// yield 0 or false in this method and in Qinmi.
-		PeopleInfo peopleInfo = peo0;
-		PeopleInfo peopleInfo2 = peo1;
+		PeopleInfo man = peo0;
+		PeopleInfo woman = peo1;
 		if (peo0.Sex)
 		{
-			peopleInfo = peo1;
-			peopleInfo2 = peo0;
+			man = peo1;
+			woman = peo0;
 		}
-		if (!peopleInfo2.Sex)
+		if (!woman.Sex)
 		{
 			return 0f;
 		}
 		int adultAge = GlobaleData.GetAdultAge();
-		if (peopleInfo.Age() < adultAge || peopleInfo2.Age() < adultAge)
+		if (man.Age() < adultAge || woman.Age() < adultAge)
 		{
 			return 0f;
 		}
 		// Both per-person rates multiply together. For example, 0.3 * 0.3 gives a 9% chance.
-		float result = FamilyManager.GetBirthRate(peo0) * FamilyManager.GetBirthRate(peo1);
-		return result;
+		return FamilyManager.GetBirthRate(peo0) * FamilyManager.GetBirthRate(peo1);
 	}
 
 	public static float GetBirthRate(PeopleInfo peo)
@@ -1141,9 +1131,9 @@ public class FamilyManager
 	public static bool IsCanBitrh(PeopleInfo peo, PeopleInfo peo1, int day)
 	{
 		float twoBirthRate = FamilyManager.GetTwoBirthRate(peo, peo1, day);
-		float num = UnityEngine.Random.Range(0f, 1f);
-		UnityEngine.Debug.Log("怀孕几率：" + twoBirthRate + "   随机值:" + num);
-		return num < twoBirthRate;
+		float roll = UnityEngine.Random.Range(0f, 1f);
+		UnityEngine.Debug.Log("怀孕几率：" + twoBirthRate + "   随机值:" + roll);
+		return roll < twoBirthRate;
 	}
 
 	public static float GetTwoBirthRate(PeopleInfo peo, PeopleInfo peo1, int day)
@@ -1160,14 +1150,13 @@ public class FamilyManager
 	public static bool IsHaveBirthWish(PeopleInfo peo, PeopleInfo peo1)
 	{
 		int childrenNum = peo.GetChildrenNum();
-		int num = Mathf.Max((int)peo.XueLi, (int)peo1.XueLi);
-		float b = ((float)num + 1f) * 1.25f;
-		float num2 = 1f;
+		int maxXueLi = Mathf.Max((int)peo.XueLi, (int)peo1.XueLi);
+		float xueliFactor = (maxXueLi + 1f) * 1.25f;
 		// The wish chance is 0.5 / (1 + n² * (x + 1) * 1.25), where n is this person's child count
 		// and x is the higher education of the pair. With no children it is 50%. With 2 children
 		// and x = 3 it is 0.5 / 21, about 2.4%.
-		float b2 = num2 + (float)(childrenNum * childrenNum) * b;
-		return UnityEngine.Random.Range(0f, b2) < 0.5f;
+		float wishRange = 1f + childrenNum * childrenNum * xueliFactor;
+		return UnityEngine.Random.Range(0f, wishRange) < 0.5f;
 	}
 
 	public static float GetBirthRate2(PeopleInfo peo, int age)
@@ -1188,46 +1177,46 @@ public class FamilyManager
 		}
 		if (sex)
 		{
-			float num = 0.02f;
-			float num2 = 0.005f;
-			float num3 = 0.28f;
-			int num4 = 35;
-			if (adultAge <= age && age <= num4)
+			float oldRate = 0.02f;
+			float minRate = 0.005f;
+			float youngRate = 0.28f;
+			int youngAge = 35;
+			if (adultAge <= age && age <= youngAge)
 			{
 				// From adult age to 35 a parabola is used between 0.28 and 0.308. After that the
 				// value falls linearly to 0.02 at 70, then toward 0.005 at 150, and it never drops
 				// below 0.005.
-				return GlobaleData.ParabolaFunc((float)adultAge, (float)num4, num3, num3 * 1.1f, (float)age);
+				return GlobaleData.ParabolaFunc(adultAge, youngAge, youngRate, youngRate * 1.1f, age);
 			}
-			int num5 = 70;
-			float num6 = GlobaleData.LinearFunc((float)num4, (float)num5, num3, num, (float)age);
-			if (num5 < age)
+			int oldAge = 70;
+			float rate = GlobaleData.LinearFunc(youngAge, oldAge, youngRate, oldRate, age);
+			if (oldAge < age)
 			{
-				num6 = GlobaleData.LinearFunc((float)num5, 150f, num, num2, (float)age);
+				rate = GlobaleData.LinearFunc(oldAge, 150f, oldRate, minRate, age);
 			}
-			num6 = Mathf.Max(num6, num2);
-			return num6;
+			rate = Mathf.Max(rate, minRate);
+			return rate;
 		}
 		else
 		{
-			float num7 = 0.15f;
-			float num8 = 0.08f;
-			float num9 = 0.32f;
-			int num10 = 45;
-			if (adultAge <= age && age <= num10)
+			float oldRate = 0.15f;
+			float minRate = 0.08f;
+			float youngRate = 0.32f;
+			int youngAge = 45;
+			if (adultAge <= age && age <= youngAge)
 			{
 				// The other sex uses a parabola up to 45 between 0.32 and about 0.358. After that
 				// it falls to 0.15 at 80 and toward 0.08 at 250, with a floor of 0.08.
-				return GlobaleData.ParabolaFunc((float)adultAge, (float)num10, num9, num9 * 1.12f, (float)age);
+				return GlobaleData.ParabolaFunc(adultAge, youngAge, youngRate, youngRate * 1.12f, age);
 			}
-			int num11 = 80;
-			float num12 = GlobaleData.LinearFunc((float)num10, (float)num11, num9, num7, (float)age);
-			if (num11 < age)
+			int oldAge = 80;
+			float rate = GlobaleData.LinearFunc(youngAge, oldAge, youngRate, oldRate, age);
+			if (oldAge < age)
 			{
-				num12 = GlobaleData.LinearFunc((float)num11, 250f, num7, num8, (float)age);
+				rate = GlobaleData.LinearFunc(oldAge, 250f, oldRate, minRate, age);
 			}
-			num12 = Mathf.Max(num12, num8);
-			return num12;
+			rate = Mathf.Max(rate, minRate);
+			return rate;
 		}
 	}
 
@@ -1236,48 +1225,48 @@ public class FamilyManager
 		// Resets the shared random state before the work lists are generated.
 		GlobaleData.ResetRandSeed();
 		List<WorkInfo> list = new List<WorkInfo>();
-		int num = 10;
-		int num2 = UnityEngine.Random.Range(0, 100);
-		if (num2 < 8)
+		int topLvl = 10;
+		int roll = UnityEngine.Random.Range(0, 100);
+		if (roll < 8)
 		{
-			num = 15;
+			topLvl = 15;
 		}
-		else if (20 < num2 && num2 < 25)
+		else if (20 < roll && roll < 25)
 		{
-			num = 20;
+			topLvl = 20;
 		}
-		else if (num2 == 88)
+		else if (roll == 88)
 		{
-			num = 30;
+			topLvl = 30;
 		}
-		else if (num2 == 77)
+		else if (roll == 77)
 		{
-			num = 25;
+			topLvl = 25;
 		}
-		else if (num2 == 66)
+		else if (roll == 66)
 		{
-			num = 28;
+			topLvl = 28;
 		}
-		else if (num2 == 44)
+		else if (roll == 44)
 		{
-			num = 23;
+			topLvl = 23;
 		}
 		// This counts down from the chosen top level to 0, so jobs from every lower level also
 		// join the candidate pool. The rare rolls (15, 20, 23, 25, 28, 30) only widen the pool
 		// upward.
-		for (int i = num; 0 <= i; i--)
+		for (int i = topLvl; 0 <= i; i--)
 		{
-			List<WorkInfo> list2 = new List<WorkInfo>();
-			FamilyManager.GeneralWorkList(i, ref list2);
-			for (int j = 0; j < list2.Count; j++)
+			List<WorkInfo> levelWorks = new List<WorkInfo>();
+			FamilyManager.GeneralWorkList(i, ref levelWorks);
+			for (int j = 0; j < levelWorks.Count; j++)
 			{
-				WorkInfo workInfo5 = list2[j];
-				if (workInfo5.IsAllFuHe(peoinfo, workInfo5.GetLevel()))
+				WorkInfo work = levelWorks[j];
+				if (work.IsAllFuHe(peoinfo, work.GetLevel()))
 				{
-					list.Add(workInfo5);
+					list.Add(work);
 				}
 			}
-			list2.Clear();
+			levelWorks.Clear();
 		}
 		if (list.Count == 0)
 		{
@@ -1288,44 +1277,36 @@ public class FamilyManager
 		// so the order is fixed for equal wages.
 		list.Sort(delegate(WorkInfo x, WorkInfo y)
 		{
-			WorkInfo workInfo3 = x;
-			WorkInfo workInfo4 = y;
-			if (workInfo3.GetWages() != workInfo4.GetWages())
+			if (x.GetWages() != y.GetWages())
 			{
-				return workInfo4.GetWages().CompareTo(workInfo3.GetWages());
+				return y.GetWages().CompareTo(x.GetWages());
 			}
-			if (workInfo3.GetLevel() != workInfo4.GetLevel())
+			if (x.GetLevel() != y.GetLevel())
 			{
-				return workInfo4.GetLevel().CompareTo(workInfo3.GetLevel());
+				return y.GetLevel().CompareTo(x.GetLevel());
 			}
-			return workInfo4.Worktype.CompareTo(workInfo3.Worktype);
+			return y.Worktype.CompareTo(x.Worktype);
 		});
 		// Take the top quarter of the sorted matches, at least 1 and at most 10. For example, 30
 		// matches give 7 candidates and 2 matches give 1, so one of the best-paid jobs is picked
 		// at random.
-		int num3 = list.Count / 4;
-		num3 = Mathf.Min(10, num3);
-		num3 = Mathf.Max(1, num3);
-		List<WorkInfo> list3 = new List<WorkInfo>();
-		for (int k = 0; k < num3; k++)
+		int candidateCount = list.Count / 4;
+		candidateCount = Mathf.Min(10, candidateCount);
+		candidateCount = Mathf.Max(1, candidateCount);
+		List<WorkInfo> candidates = new List<WorkInfo>();
+		for (int k = 0; k < candidateCount; k++)
 		{
-			list3.Add(list[k]);
+			candidates.Add(list[k]);
 		}
-		WorkInfo workInfo = list3[UnityEngine.Random.Range(0, list3.Count)];
-		WorkInfo workInfo2 = peoinfo.GetWorkInfo();
+		WorkInfo workInfo = candidates[UnityEngine.Random.Range(0, candidates.Count)];
+		WorkInfo curWork = peoinfo.GetWorkInfo();
 		// The person's current job is overwritten only when the pick pays more. The pick is
 		// returned either way.
-		if (workInfo != null && workInfo2.GetWages() < workInfo.GetWages())
+		if (workInfo != null && curWork.GetWages() < workInfo.GetWages())
 		{
-			string text = string.Format(LgManager.GetLgById(295), new object[]
-			{
-				peoinfo.GetName(),
-				workInfo.GetName(),
-				GlobaleData.MoneySplit(workInfo2.GetWages()),
-				GlobaleData.MoneySplit(workInfo.GetWages())
-			});
+			string text = string.Format(LgManager.GetLgById(295), peoinfo.GetName(), workInfo.GetName(), GlobaleData.MoneySplit(curWork.GetWages()), GlobaleData.MoneySplit(workInfo.GetWages()));
 			UnityEngine.Debug.Log(text);
-			workInfo2.CopyInfo(workInfo);
+			curWork.CopyInfo(workInfo);
 		}
 		UnityEngine.Debug.Log("size = " + list.Count);
 		return workInfo;
@@ -1333,41 +1314,41 @@ public class FamilyManager
 
 	public static int GetLearnLvlByXueLi(XueLiType xueli, int schoollvl, float kewailvl)
 	{
-		int num = 0;
-		int num2 = (int)xueli;
-		for (int i = 0; i < num2; i++)
+		int learnLvl = 0;
+		int schoolCount = (int)xueli;
+		for (int i = 0; i < schoolCount; i++)
 		{
 			SchoolType schoolT = (SchoolType)i;
 			int schoolLearnLvlMax = PeopleInfoEnum.GetSchoolLearnLvlMax(schoolT);
-			float num3 = 0f;
-			float num4 = 0f;
+			float learnRate = 0f;
+			float untaughtRate = 0f;
 			float kewailevel = 0.5f;
-			SchoolInfo.GetSchoolLearnRate(schoolT, schoollvl, ref num3, ref kewailevel);
+			SchoolInfo.GetSchoolLearnRate(schoolT, schoollvl, ref learnRate, ref kewailevel);
 			// For each school stage below the given education, the taught share of that stage's
 			// max level is added. An extra part, scaled by kewailvl, is added from the untaught
 			// share.
-			num += (int)((float)schoolLearnLvlMax * num3 * kewailevel);
-			num4 = 1f - num3;
-			num += (int)((float)schoolLearnLvlMax * num4 * kewailevel * kewailvl);
+			learnLvl += (int)(schoolLearnLvlMax * learnRate * kewailevel);
+			untaughtRate = 1f - learnRate;
+			learnLvl += (int)(schoolLearnLvlMax * untaughtRate * kewailevel * kewailvl);
 		}
-		return num;
+		return learnLvl;
 	}
 
 	public static int TogetherChild(PeopleInfo peo0, PeopleInfo peo1, List<CellDataInfo> togertherlist)
 	{
-		List<CellDataInfo> list = new List<CellDataInfo>();
-		peo0.GetChildrenList(ref list, false);
-		List<CellDataInfo> list2 = new List<CellDataInfo>();
-		peo1.GetChildrenList(ref list2, false);
-		for (int i = 0; i < list.Count; i++)
+		List<CellDataInfo> children0 = new List<CellDataInfo>();
+		peo0.GetChildrenList(ref children0, false);
+		List<CellDataInfo> children1 = new List<CellDataInfo>();
+		peo1.GetChildrenList(ref children1, false);
+		for (int i = 0; i < children0.Count; i++)
 		{
-			PeopleInfo peopleInfo = (PeopleInfo)list[i];
-			for (int j = 0; j < list2.Count; j++)
+			PeopleInfo child0 = (PeopleInfo)children0[i];
+			for (int j = 0; j < children1.Count; j++)
 			{
-				PeopleInfo peopleInfo2 = (PeopleInfo)list2[j];
-				if (peopleInfo.PeoPleID == peopleInfo2.PeoPleID)
+				PeopleInfo child1 = (PeopleInfo)children1[j];
+				if (child0.PeoPleID == child1.PeoPleID)
 				{
-					togertherlist.Add(peopleInfo2);
+					togertherlist.Add(child1);
 				}
 			}
 		}
@@ -1376,117 +1357,103 @@ public class FamilyManager
 
 	public static void LingYangChild(PeopleInfo whoPeo, PeopleInfo targetPeo)
 	{
-		bool sex = whoPeo.Sex;
-		PeopleInfo peopleInfo = whoPeo.Spouse();
+		PeopleInfo spouse = whoPeo.Spouse();
 		targetPeo.IsActive = true;
 		targetPeo.IsPlayerFamily = true;
 		whoPeo.AddChildren(targetPeo);
-		if (sex)
+		if (whoPeo.Sex)
 		{
 			targetPeo.FatherID = 0;
 			targetPeo.MotherID = whoPeo.PeoPleID;
-			if (peopleInfo != null)
+			if (spouse != null)
 			{
-				targetPeo.FatherID = peopleInfo.PeoPleID;
-				peopleInfo.AddChildren(targetPeo);
+				targetPeo.FatherID = spouse.PeoPleID;
+				spouse.AddChildren(targetPeo);
 			}
 		}
 		else
 		{
 			targetPeo.FatherID = whoPeo.PeoPleID;
 			targetPeo.MotherID = 0;
-			if (peopleInfo != null)
+			if (spouse != null)
 			{
-				targetPeo.MotherID = peopleInfo.PeoPleID;
-				peopleInfo.AddChildren(targetPeo);
+				targetPeo.MotherID = spouse.PeoPleID;
+				spouse.AddChildren(targetPeo);
 			}
 		}
 	}
 
 	public static void LiHun(PeopleInfo peo0, PeopleInfo peo1, ref string resultstr)
 	{
-		PeopleInfo peopleInfo = peo0;
-		PeopleInfo peopleInfo2 = peo1;
+		PeopleInfo husband = peo0;
+		PeopleInfo wife = peo1;
 		if (peo0.Sex)
 		{
-			peopleInfo = peo1;
-			peopleInfo2 = peo0;
+			husband = peo1;
+			wife = peo0;
 		}
-		BigInteger deposit = peopleInfo.Deposit;
-		BigInteger deposit2 = peopleInfo2.Deposit;
-		BigInteger bigInteger = deposit + deposit2;
-		BigInteger b = bigInteger / 2;
-		List<FangChanInfo> list = new List<FangChanInfo>();
-		List<FangChanInfo> list2 = new List<FangChanInfo>();
-		BigInteger bigInteger2 = 0L;
-		for (int i = 0; i < list.Count; i++)
+		BigInteger totalDeposit = husband.Deposit + wife.Deposit;
+		BigInteger halfDeposit = totalDeposit / 2;
+		List<FangChanInfo> husbandHouses = new List<FangChanInfo>();
+		List<FangChanInfo> wifeHouses = new List<FangChanInfo>();
+		BigInteger husbandHouseValue = 0L;
+		for (int i = 0; i < husbandHouses.Count; i++)
 		{
-			FangChanInfo fangChanInfo = list[i];
-			bigInteger2 += fangChanInfo.GetSellPrice();
+			husbandHouseValue += husbandHouses[i].GetSellPrice();
 		}
-		BigInteger bigInteger3 = 0L;
-		for (int j = 0; j < list2.Count; j++)
+		BigInteger wifeHouseValue = 0L;
+		for (int j = 0; j < wifeHouses.Count; j++)
 		{
-			FangChanInfo fangChanInfo2 = list2[j];
-			bigInteger3 += fangChanInfo2.GetSellPrice();
+			wifeHouseValue += wifeHouses[j].GetSellPrice();
 		}
-		BigInteger bigInteger4 = bigInteger2 + bigInteger3;
-		BigInteger b2 = bigInteger4 / 2;
-		BigInteger bigInteger5 = b + b2;
+		BigInteger totalHouseValue = husbandHouseValue + wifeHouseValue;
+		BigInteger halfHouseValue = totalHouseValue / 2;
+		BigInteger share = halfDeposit + halfHouseValue;
 		// After the divorce, both partners hold half of the combined deposits plus half of the
 		// property value added together.
-		peopleInfo.SetInitDeposit(bigInteger5);
-		peopleInfo2.SetInitDeposit(bigInteger5);
-		int cof = peopleInfo.GetCof(peopleInfo2);
+		husband.SetInitDeposit(share);
+		wife.SetInitDeposit(share);
 		// Affection drops by 100 each way.
-		peopleInfo.AddCof(peopleInfo2, -100);
-		peopleInfo2.AddCof(peopleInfo, -100);
-		List<CellDataInfo> list3 = new List<CellDataInfo>();
-		FamilyManager.TogetherChild(peopleInfo, peopleInfo2, list3);
-		List<PeopleInfo> list4 = new List<PeopleInfo>();
-		List<PeopleInfo> list5 = new List<PeopleInfo>();
-		for (int k = 0; k < list3.Count; k++)
+		husband.AddCof(wife, -100);
+		wife.AddCof(husband, -100);
+		List<CellDataInfo> children = new List<CellDataInfo>();
+		FamilyManager.TogetherChild(husband, wife, children);
+		List<PeopleInfo> fatherChildren = new List<PeopleInfo>();
+		List<PeopleInfo> motherChildren = new List<PeopleInfo>();
+		for (int k = 0; k < children.Count; k++)
 		{
-			PeopleInfo peopleInfo3 = (PeopleInfo)list3[k];
+			PeopleInfo child = (PeopleInfo)children[k];
 			// Shared children alternate between parents by list order. Even positions follow the
 			// father (1) and odd positions the mother (2), and each child is then removed from the
 			// other parent.
 			if (k % 2 == 0)
 			{
-				peopleInfo3.FollowID = 1;
-				list4.Add(peopleInfo3);
+				child.FollowID = 1;
+				fatherChildren.Add(child);
 			}
 			else
 			{
-				peopleInfo3.FollowID = 2;
-				list5.Add(peopleInfo3);
+				child.FollowID = 2;
+				motherChildren.Add(child);
 			}
 		}
-		string str = LgManager.GetTimeInfo(Game.GameDataManager.Day);
-		string str2 = LgManager.GetKeyValue(LgManager.GetLgById(182), GlobaleData.MoneySplit(bigInteger.ToString()));
-		string str3 = LgManager.GetKeyValue(LgManager.GetLgById(183), GlobaleData.MoneySplit(bigInteger4.ToString()));
-		string str4 = LgManager.GetLgById(184);
-		string str5 = LgManager.GetKeyValue(LgManager.GetLgById(185), GlobaleData.MoneySplit(bigInteger5.ToString()));
-		string str6 = string.Format(LgManager.GetLgById(186), list4.Count, list5.Count);
-		resultstr = string.Format("{0}\n{1}\n{2}\n{3}\n{4}\n{5}", new object[]
+		string timeLine = LgManager.GetTimeInfo(Game.GameDataManager.Day);
+		string depositLine = LgManager.GetKeyValue(LgManager.GetLgById(182), GlobaleData.MoneySplit(totalDeposit.ToString()));
+		string houseLine = LgManager.GetKeyValue(LgManager.GetLgById(183), GlobaleData.MoneySplit(totalHouseValue.ToString()));
+		string splitLine = LgManager.GetLgById(184);
+		string shareLine = LgManager.GetKeyValue(LgManager.GetLgById(185), GlobaleData.MoneySplit(share.ToString()));
+		string childLine = string.Format(LgManager.GetLgById(186), fatherChildren.Count, motherChildren.Count);
+		resultstr = string.Format("{0}\n{1}\n{2}\n{3}\n{4}\n{5}", timeLine, depositLine, houseLine, splitLine, shareLine, childLine);
+		for (int l = 0; l < fatherChildren.Count; l++)
 		{
-			str,
-			str2,
-			str3,
-			str4,
-			str5,
-			str6
-		});
-		for (int l = 0; l < list4.Count; l++)
-		{
-			peopleInfo2.RemoveChild(list4[l].PeoPleID);
+			wife.RemoveChild(fatherChildren[l].PeoPleID);
 		}
-		for (int m = 0; m < list5.Count; m++)
+		for (int m = 0; m < motherChildren.Count; m++)
 		{
-			peopleInfo.RemoveChild(list5[m].PeoPleID);
+			husband.RemoveChild(motherChildren[m].PeoPleID);
 		}
-		peopleInfo.SpouseID = 0;
-		peopleInfo2.SpouseID = 0;
+		husband.SpouseID = 0;
+		wife.SpouseID = 0;
 	}
 
 	public static void JieHun(PeopleInfo peo0, PeopleInfo peo1, int marrytime)
@@ -1496,92 +1463,92 @@ public class FamilyManager
 		{
 			marrytime = Game.GameDataManager.Day;
 		}
-		PeopleInfo peopleInfo = peo0;
-		PeopleInfo peopleInfo2 = peo1;
+		PeopleInfo husband = peo0;
+		PeopleInfo wife = peo1;
 		if (peo0.Sex)
 		{
-			peopleInfo = peo1;
-			peopleInfo2 = peo0;
+			husband = peo1;
+			wife = peo0;
 		}
-		peopleInfo.AddSpouse(peopleInfo2);
-		peopleInfo.MarryTime = marrytime;
-		peopleInfo.SpouseID = peopleInfo2.PeoPleID;
-		peopleInfo.AddOppositeSex(peopleInfo2);
-		peopleInfo.RemoveLover(peopleInfo2.PeoPleID);
-		peopleInfo2.AddSpouse(peopleInfo);
-		peopleInfo2.MarryTime = marrytime;
-		peopleInfo2.SpouseID = peopleInfo.PeoPleID;
-		peopleInfo2.AddOppositeSex(peopleInfo);
-		peopleInfo2.RemoveLover(peopleInfo.PeoPleID);
-		List<CellDataInfo> list = new List<CellDataInfo>();
-		peopleInfo.GetChildrenList(ref list, false);
-		for (int i = 0; i < list.Count; i++)
+		husband.AddSpouse(wife);
+		husband.MarryTime = marrytime;
+		husband.SpouseID = wife.PeoPleID;
+		husband.AddOppositeSex(wife);
+		husband.RemoveLover(wife.PeoPleID);
+		wife.AddSpouse(husband);
+		wife.MarryTime = marrytime;
+		wife.SpouseID = husband.PeoPleID;
+		wife.AddOppositeSex(husband);
+		wife.RemoveLover(husband.PeoPleID);
+		List<CellDataInfo> husbandChildren = new List<CellDataInfo>();
+		husband.GetChildrenList(ref husbandChildren, false);
+		for (int i = 0; i < husbandChildren.Count; i++)
 		{
-			PeopleInfo peopleInfo3 = (PeopleInfo)list[i];
+			PeopleInfo child = (PeopleInfo)husbandChildren[i];
 			// The husband's children with no mother are given the wife as mother, and the reverse
 			// in the next loop. This is how adopted children gain a second parent.
-			if (peopleInfo3.MotherID == 0)
+			if (child.MotherID == 0)
 			{
-				peopleInfo3.MotherID = peopleInfo2.PeoPleID;
-				peopleInfo2.AddChildren(peopleInfo3);
+				child.MotherID = wife.PeoPleID;
+				wife.AddChildren(child);
 			}
 		}
-		List<CellDataInfo> list2 = new List<CellDataInfo>();
-		peopleInfo2.GetChildrenList(ref list2, false);
-		for (int j = 0; j < list2.Count; j++)
+		List<CellDataInfo> wifeChildren = new List<CellDataInfo>();
+		wife.GetChildrenList(ref wifeChildren, false);
+		for (int j = 0; j < wifeChildren.Count; j++)
 		{
-			PeopleInfo peopleInfo4 = (PeopleInfo)list2[j];
-			if (peopleInfo4.FatherID == 0)
+			PeopleInfo child = (PeopleInfo)wifeChildren[j];
+			if (child.FatherID == 0)
 			{
-				peopleInfo4.FatherID = peopleInfo.PeoPleID;
-				peopleInfo.AddChildren(peopleInfo4);
+				child.FatherID = husband.PeoPleID;
+				husband.AddChildren(child);
 			}
 		}
 	}
 
 	public static void FenShou(PeopleInfo peo0, PeopleInfo peo1)
 	{
-		PeopleInfo peopleInfo = peo0;
-		PeopleInfo peopleInfo2 = peo1;
+		PeopleInfo man = peo0;
+		PeopleInfo woman = peo1;
 		if (peo0.Sex)
 		{
-			peopleInfo = peo1;
-			peopleInfo2 = peo0;
+			man = peo1;
+			woman = peo0;
 		}
-		peopleInfo.RemoveLover(peopleInfo2.PeoPleID);
-		peopleInfo2.RemoveLover(peopleInfo.PeoPleID);
+		man.RemoveLover(woman.PeoPleID);
+		woman.RemoveLover(man.PeoPleID);
 		// A breakup costs 80 affection each way.
-		peopleInfo.AddCof(peopleInfo2, -80);
-		peopleInfo2.AddCof(peopleInfo, -80);
+		man.AddCof(woman, -80);
+		woman.AddCof(man, -80);
 	}
 
 	public static bool Qinmi(PeopleInfo peo0, PeopleInfo peo1, int day)
 	{
-		PeopleInfo peopleInfo = peo0;
-		PeopleInfo peopleInfo2 = peo1;
+		PeopleInfo man = peo0;
+		PeopleInfo woman = peo1;
 		if (peo0.Sex)
 		{
-			peopleInfo = peo1;
-			peopleInfo2 = peo0;
+			man = peo1;
+			woman = peo0;
 		}
-		if (!peopleInfo2.Sex)
+		if (!woman.Sex)
 		{
 			return false;
 		}
 		int adultAge = GlobaleData.GetAdultAge();
-		if (peopleInfo.Age() < adultAge || peopleInfo2.Age() < adultAge)
+		if (man.Age() < adultAge || woman.Age() < adultAge)
 		{
 			return false;
 		}
 		// No new pregnancy can start while one is already in progress.
-		if (peopleInfo2.IsHuaiYun())
+		if (woman.IsHuaiYun())
 		{
 			return false;
 		}
-		if (FamilyManager.IsCanBitrh(peopleInfo, peopleInfo2, day))
+		if (FamilyManager.IsCanBitrh(man, woman, day))
 		{
 			// Pregnancy is recorded to start between 0 and 28 days from today.
-			peopleInfo2.HuaiYunEvent(peopleInfo, Game.GameDataManager.Day + UnityEngine.Random.Range(0, 29));
+			woman.HuaiYunEvent(man, Game.GameDataManager.Day + UnityEngine.Random.Range(0, 29));
 			return true;
 		}
 		return false;
@@ -1589,82 +1556,66 @@ public class FamilyManager
 
 	public void BiaoBai(PeopleInfo peo0, PeopleInfo peo1)
 	{
-		PeopleInfo peopleInfo = peo0;
-		PeopleInfo peopleInfo2 = peo1;
+		PeopleInfo man = peo0;
+		PeopleInfo woman = peo1;
 		if (peo0.Sex)
 		{
-			peopleInfo = peo1;
-			peopleInfo2 = peo0;
+			man = peo1;
+			woman = peo0;
 		}
-		peopleInfo.AddLovers(peopleInfo2.PeoPleID);
-		peopleInfo2.AddLovers(peopleInfo.PeoPleID);
+		man.AddLovers(woman.PeoPleID);
+		woman.AddLovers(man.PeoPleID);
 	}
 
 	public static PeopleInfo BirthChild(PeopleInfo info0, PeopleInfo info1, int dateofbirth)
 	{
-		PeopleInfo peopleInfo = info0;
-		PeopleInfo peopleInfo2 = info1;
+		PeopleInfo father = info0;
+		PeopleInfo mother = info1;
 		if (info0.Sex)
 		{
-			peopleInfo = info1;
-			peopleInfo2 = info0;
+			father = info1;
+			mother = info0;
 		}
-		return peopleInfo2.DirBirthChild(peopleInfo, dateofbirth);
+		return mother.DirBirthChild(father, dateofbirth);
 	}
 
 	public string Save()
 	{
 		// isshowschool is always written as 0.
-		string arg = string.Format("root=\"{0}\" self=\"{1}\" tili=\"{2}\" addtiliday=\"{3}\" isshowschool=\"{4}\"  isopenedlingyang=\"{5}\" > ", new object[]
-		{
-			this.rootinfoKey,
-			this.selfInfoKey,
-			this.tili,
-			this.addtiliday,
-			0,
-			this.IsHaveOpenedLingYang ? 1 : 0
-		});
-		string text = string.Empty;
+		string attributes = string.Format("root=\"{0}\" self=\"{1}\" tili=\"{2}\" addtiliday=\"{3}\" isshowschool=\"{4}\"  isopenedlingyang=\"{5}\" > ", this.rootinfoKey, this.selfInfoKey, this.tili, this.addtiliday, 0, this.IsHaveOpenedLingYang ? 1 : 0);
+		string yundongItems = string.Empty;
 		for (int i = 0; i < this.yundonglist.Count; i++)
 		{
-			text = string.Format("{0}\n{1}", text, this.yundonglist[i].Save());
+			yundongItems = string.Format("{0}\n{1}", yundongItems, this.yundonglist[i].Save());
 		}
-		string arg2 = string.Format("<yundonglist>{0}\n</yundonglist>", text);
-		string text2 = string.Empty;
+		string yundongXml = string.Format("<yundonglist>{0}\n</yundonglist>", yundongItems);
+		string geneItems = string.Empty;
 		for (int j = 0; j < this.geneinfolist.Count; j++)
 		{
-			text2 = string.Format("{0}\n{1}", text2, this.geneinfolist[j].Save());
+			geneItems = string.Format("{0}\n{1}", geneItems, this.geneinfolist[j].Save());
 		}
-		string arg3 = string.Format("<genelist>{0}\n</genelist>", text2);
-		string text3 = string.Empty;
+		string geneXml = string.Format("<genelist>{0}\n</genelist>", geneItems);
+		string fangchanItems = string.Empty;
 		for (int k = 0; k < this.fangchanList.Count; k++)
 		{
-			text3 = string.Format("{0}\n{1}", text3, this.fangchanList[k].Save());
+			fangchanItems = string.Format("{0}\n{1}", fangchanItems, this.fangchanList[k].Save());
 		}
-		string arg4 = string.Format("<fangchanlist>{0}\n</fangchanlist>", text3);
-		string text4 = string.Empty;
+		string fangchanXml = string.Format("<fangchanlist>{0}\n</fangchanlist>", fangchanItems);
+		string produceItems = string.Empty;
 		for (int l = 0; l < this.produceinfolist.Count; l++)
 		{
-			text4 = string.Format("{0}\n{1}", text4, this.produceinfolist[l].Save());
+			produceItems = string.Format("{0}\n{1}", produceItems, this.produceinfolist[l].Save());
 		}
-		string arg5 = string.Format("<producelist>{0}\n</producelist>", text4);
-		string text5 = string.Empty;
+		string produceXml = string.Format("<producelist>{0}\n</producelist>", produceItems);
+		string workItems = string.Empty;
 		for (int m = 0; m < this.playerWorklist.Count; m++)
 		{
-			text5 = string.Format("{0}\n{1}", text5, this.playerWorklist[m].Save());
+			workItems = string.Format("{0}\n{1}", workItems, this.playerWorklist[m].Save());
 		}
-		string arg6 = string.Format("<playerworklist>{0}\n</playerworklist>", text5);
-		string arg7 = PeopleInfo.ListToString("lingyanglist", this.lingyanglist);
-		string arg8 = string.Format("{0}\n{1}\n{2}\n{3}\n{4}\n{5}", new object[]
-		{
-			arg2,
-			arg3,
-			arg4,
-			arg5,
-			arg6,
-			arg7
-		});
-		return string.Format("<family {0}\n{1}\n</family>", arg, arg8);
+		string workXml = string.Format("<playerworklist>{0}\n</playerworklist>", workItems);
+		string lingyangXml = PeopleInfo.ListToString("lingyanglist", this.lingyanglist);
+		string listsXml = string.Format("{0}\n{1}\n{2}\n{3}\n{4}\n{5}", yundongXml, geneXml, fangchanXml, produceXml, workXml, lingyangXml);
+		return string.Format("<family {0}\n{1}\n</family>", attributes, listsXml);
 	}
 
 	public void Open(XmlElement peoElm)
@@ -1681,43 +1632,38 @@ public class FamilyManager
 		this.yundonglist.Clear();
 		// Every child node is cast to XmlElement, so comments or text inside these lists would
 		// throw.
-		XmlNodeList xmlNodeList = peoElm.SelectSingleNode("yundonglist").ChildNodes;
-		foreach (XmlElement xmlElement in xmlNodeList)
+		foreach (XmlElement xmlElement in peoElm.SelectSingleNode("yundonglist").ChildNodes)
 		{
 			YunDongInfo yunDongInfo = new YunDongInfo();
 			yunDongInfo.Open(xmlElement);
 			this.yundonglist.Add(yunDongInfo);
 		}
 		this.geneinfolist.Clear();
-		XmlNodeList xmlNodeList2 = peoElm.SelectSingleNode("genelist").ChildNodes;
-		foreach (XmlElement xmlElement2 in xmlNodeList2)
+		foreach (XmlElement xmlElement in peoElm.SelectSingleNode("genelist").ChildNodes)
 		{
 			GeneInfo geneInfo = new GeneInfo();
-			geneInfo.Open(xmlElement2);
+			geneInfo.Open(xmlElement);
 			this.geneinfolist.Add(geneInfo);
 		}
 		this.fangchanList.Clear();
-		XmlNodeList xmlNodeList3 = peoElm.SelectSingleNode("fangchanlist").ChildNodes;
-		foreach (XmlElement xmlElement3 in xmlNodeList3)
+		foreach (XmlElement xmlElement in peoElm.SelectSingleNode("fangchanlist").ChildNodes)
 		{
 			FangChanInfo fangChanInfo = new FangChanInfo();
-			fangChanInfo.Open(xmlElement3);
+			fangChanInfo.Open(xmlElement);
 			this.fangchanList.Add(fangChanInfo);
 		}
 		this.produceinfolist.Clear();
-		XmlNodeList xmlNodeList4 = peoElm.SelectSingleNode("producelist").ChildNodes;
-		foreach (XmlElement xmlElement4 in xmlNodeList4)
+		foreach (XmlElement xmlElement in peoElm.SelectSingleNode("producelist").ChildNodes)
 		{
 			ProduceInfo produceInfo = new ProduceInfo();
-			produceInfo.Open(xmlElement4);
+			produceInfo.Open(xmlElement);
 			this.produceinfolist.Add(produceInfo);
 		}
 		this.playerWorklist.Clear();
-		XmlNodeList xmlNodeList5 = peoElm.SelectSingleNode("playerworklist").ChildNodes;
-		foreach (XmlElement xmlElement5 in xmlNodeList5)
+		foreach (XmlElement xmlElement in peoElm.SelectSingleNode("playerworklist").ChildNodes)
 		{
 			WorkInfo workInfo = new WorkInfo();
-			workInfo.Open(xmlElement5);
+			workInfo.Open(xmlElement);
 			this.playerWorklist.Add(workInfo);
 		}
 		PeopleInfo.StringToList(peoElm.SelectSingleNode("lingyanglist"), ref this.lingyanglist);
