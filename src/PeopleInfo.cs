@@ -328,17 +328,17 @@ public class PeopleInfo : CellDataInfo
 
     private static int AddPeopleList(List<int> ids, List<CellDataInfo> list, bool isHandleDead)
     {
-        int num = 0;
+        int added = 0;
         for (int i = 0; i < ids.Count; i++)
         {
             PeopleInfo info = Game.GameDataManager.PeopleM.GetPeopleInfo(ids[i]);
             if (info != null && !(isHandleDead && info.IsDead()))
             {
                 list.Add(info);
-                num++;
+                added++;
             }
         }
-        return num;
+        return added;
     }
 
     public int GetCof(PeopleInfo other)
@@ -493,13 +493,13 @@ public class PeopleInfo : CellDataInfo
     public void DeadHandle()
     {
         List<CellDataInfo> children = new List<CellDataInfo>();
-        int num = GetChildrenList(ref children, true);
-        if (num == 0)
+        int childNum = GetChildrenList(ref children, true);
+        if (childNum == 0)
         {
             return;
         }
-        BigInteger share = Deposit / num;
-        for (int i = 0; i < num; i++)
+        BigInteger share = Deposit / childNum;
+        for (int i = 0; i < childNum; i++)
         {
             ((PeopleInfo)children[i]).AddMoney(share, BillType.BillType_othershouru);
             AddMoney(-share, BillType.BillType_othershouru);
