@@ -32,16 +32,16 @@ public class BitrhChildEvent : GameEvent
             return false;
         }
         PeopleInfo father = mother.HuaiYunPartner();
-        int num = GetBirthNum();
+        int childNum = GetBirthNum();
         List<string> names = new List<string>();
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < childNum; i++)
         {
             PeopleInfo child = FamilyManager.BirthChild(mother, father, day);
             names.Add(string.Format("{0}{1}", child.GetName(), LgManager.GetSexSymbol(child.Sex)));
         }
-        Game.GameDataManager.ChengJiuM.AddChildNum(num);
+        Game.GameDataManager.ChengJiuM.AddChildNum(childNum);
 
-        PopBoxInfo info = new PopBoxInfo(string.Format(LgManager.GetLgById(517), mother.GetName(), num, string.Join(" ", names)));
+        PopBoxInfo info = new PopBoxInfo(string.Format(LgManager.GetLgById(517), mother.GetName(), childNum, string.Join(" ", names)));
         info.title = LgManager.GetLgById(516);
         info.btnTitle[0] = LgManager.GetLgById(10);
         info.onClickEvent = BoxClick;
@@ -55,12 +55,12 @@ public class BitrhChildEvent : GameEvent
     private static int GetBirthNum()
     {
         FamilyManager family = Game.GameDataManager.FamilyM;
-        for (int num = 8; 2 <= num; num--)
+        for (int childNum = 8; 2 <= childNum; childNum--)
         {
-            GeneInfo gene = family.GetGeneInfo(GeneType.GeneType_birth_2 + (num - 2));
+            GeneInfo gene = family.GetGeneInfo(GeneType.GeneType_birth_2 + (childNum - 2));
             if (gene != null && gene.IsUnLock && UnityEngine.Random.Range(0, 1000) < gene.GetEffectValue())
             {
-                return num;
+                return childNum;
             }
         }
         return 1;
