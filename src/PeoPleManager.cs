@@ -44,7 +44,7 @@ public class PeoPleManager
     public int CheckPlayerBirthChildList(ref List<PeopleInfo> list, int jidu)
     {
         int day = Game.GameDataManager.Day;
-        int num = 0;
+        int count = 0;
         foreach (PeopleInfo info in peopleDict.Values)
         {
             if (!PeopleInfo.IsCanUse(info) || !info.IsHuaiYun())
@@ -55,10 +55,10 @@ public class PeoPleManager
             if (day <= endday && endday < day + GlobaleData.YearNum / 4 && GlobaleData.GetTimeInfo(endday).jidu == jidu)
             {
                 list.Add(info);
-                num++;
+                count++;
             }
         }
-        return num;
+        return count;
     }
 
     public void JiDuEndSettlement(int day)
