@@ -41,7 +41,7 @@ public class SchoolUI : MonoBehaviour, IUIManager
         List<CellDataInfo> list = new List<CellDataInfo>();
         if (info.XueLi < XueLiType.XueLi_daxue)
         {
-            SchoolType type = (SchoolType)(int)info.XueLi;
+            SchoolType type = (SchoolType)info.XueLi;
             titleText.text = string.Format(LgManager.GetLgById(470), info.GetName(), PeopleInfoEnum.GetSchoolType(type));
             for (int lvl = 0; lvl < PeopleInfoEnum.GetSchoolMaxLvl(); lvl++)
             {
