@@ -29,9 +29,8 @@ public class GuangJieEvent : GameEvent
             IsDone = true;
             return false;
         }
-        FamilyManager family = Game.GameDataManager.FamilyM;
         int money = UnityEngine.Random.Range(5, 21) * 100;
-        family.AddParentsMoney(-money, BillType.BillType_dailylife);
+        Game.GameDataManager.FamilyM.AddParentsMoney(-money, BillType.BillType_dailylife);
         ChengHuType chengHu = PeopleInfoEnum.GetParentsChengHu(self, parent);
         string des = string.Format(LgManager.GetLgById(519), PeopleInfoEnum.GetChengHu(chengHu), GlobaleData.MoneySplit(money));
         des += FamilyManager.RandomPeoAttr(self, 1, 100, new List<PeoAttr> { PeoAttr.PeoAttr_xq });
