@@ -240,8 +240,8 @@ public class GuanXiUI : MonoBehaviour,IUIManager
 			box.isReport = false;
 			box.isShowClose = false;
 
-			string str = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1, 20f);
-			box.des += str;
+			string cofChange = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1, 20f);
+			box.des += cofChange;
 			
 			box.onClickEvent = CellBoxClick;
 			Game.Instance.PopBox.Show(box, 0);
@@ -365,7 +365,7 @@ public class GuanXiUI : MonoBehaviour,IUIManager
 			box.btnTitle[1] = LgManager.GetLgById(196);
 			// A third button (school) appears only while the child's XueLi, cast to int, is below
 			// 5.
-			if((int)selDateInfo.XueLi < 5)
+			if((int)selDateInfo.XueLi < (int)XueLiType.XueLi_daxue)
 			{
 				box.btnTitle[2] = LgManager.GetLgById(241);
 			}
@@ -417,9 +417,9 @@ public class GuanXiUI : MonoBehaviour,IUIManager
 			if(type == 0)
 			{
 				box.des = string.Format(LgManager.GetLgById(199));
-				string str = FamilyManager.RandomPeoAttr(selfInfo, 1, 10);
-				string str2 = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1, 20f);
-				box.des += str + str2;
+				string attrChange = FamilyManager.RandomPeoAttr(selfInfo, 1, 10);
+				string cofChange = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1, 20f);
+				box.des += attrChange + cofChange;
 			}
 			else if(type == 1)
 			{
@@ -446,14 +446,14 @@ public class GuanXiUI : MonoBehaviour,IUIManager
 				}
 				else
 				{
-					string str1 = string.Format(LgManager.GetLgById(198), character, GlobaleData.MoneySplit(helpMoney));
-					box.des = string.Format("{0}\n{1}",LgManager.GetLgById(197),str1);
+					string acceptText = string.Format(LgManager.GetLgById(198), character, GlobaleData.MoneySplit(helpMoney));
+					box.des = string.Format("{0}\n{1}",LgManager.GetLgById(197),acceptText);
 					fm.AddSelfMoney(-helpMoney, BillType.BillType_dailylife);
 					selDateInfo.AddMoney(helpMoney, BillType.BillType_dailylife);
 
-					string str = FamilyManager.RandomPeoAttr(selfInfo, 1, 20);
-					string str2 = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1, 50f);
-					box.des +=str + str2;
+					string attrChange = FamilyManager.RandomPeoAttr(selfInfo, 1, 20);
+					string cofChange = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1, 50f);
+					box.des +=attrChange + cofChange;
 				}
 			}
 			else
@@ -464,8 +464,8 @@ public class GuanXiUI : MonoBehaviour,IUIManager
 				// Chance starts at 40 for a mother or 50 for a father, shifted by GetCof minus 50
 				// and capped at 90. For example, with a mother and a cof of 70, the chance is 60.
 				int baseChance = selDateInfo.Sex ? 40 : 50;
-				int chance = selDateInfo.GetCof(selfInfo);
-				baseChance += chance - 50;
+				int cof = selDateInfo.GetCof(selfInfo);
+				baseChance += cof - 50;
 				baseChance = Mathf.Min(90,baseChance);
 				long wages = selDateInfo.GetWages();
 				// Offer is 1/150 to 1/100 of the parent's wages, using integer division. Wages
@@ -485,15 +485,15 @@ public class GuanXiUI : MonoBehaviour,IUIManager
 					selDateInfo.AddMoney(-offerMoney, BillType.BillType_dailylife);
 					selfInfo.AddMoney(offerMoney, BillType.BillType_dailylife);
 
-					string str = FamilyManager.RandomPeoAttr(selfInfo, 1, 5);
-					box.des += str;
+					string attrChange = FamilyManager.RandomPeoAttr(selfInfo, 1, 5);
+					box.des += attrChange;
 				}
 				else
 				{
 					box.des = string.Format(LgManager.GetLgById(249), character);
-					string str = FamilyManager.RandomPeoAttr(selfInfo, -1, 80);
-					string str2 = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, -1, 50f);
-					box.des +=str + str2;
+					string attrChange = FamilyManager.RandomPeoAttr(selfInfo, -1, 80);
+					string cofChange = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, -1, 50f);
+					box.des +=attrChange + cofChange;
 				}
 				
 			}			
@@ -539,9 +539,9 @@ public class GuanXiUI : MonoBehaviour,IUIManager
 				dig = Mathf.Min(dig,20 - selDateInfo.Age());
 				dig = Mathf.Max(dig, 1);
 
-				string str1 = FamilyManager.RandomPeoAttr(selDateInfo, 1, dig, null, 1);
-				string str2 = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1, 20f);
-				box.des +=str1 + str2;
+				string attrChange = FamilyManager.RandomPeoAttr(selDateInfo, 1, dig, null, 1);
+				string cofChange = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1, 20f);
+				box.des +=attrChange + cofChange;
 
 			}
 			else if(type == 1)
@@ -601,9 +601,9 @@ public class GuanXiUI : MonoBehaviour,IUIManager
 					dig = Mathf.Min(dig,20 - selDateInfo.Age());
 					dig = Mathf.Max(dig, 1);
 
-					string str1 = FamilyManager.RandomPeoAttr(selDateInfo, 1, dig, null, 1);
-					string str2 = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1, 20f);
-					box.des +=str1 + str2;
+					string attrChange = FamilyManager.RandomPeoAttr(selDateInfo, 1, dig, null, 1);
+					string cofChange = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1, 20f);
+					box.des +=attrChange + cofChange;
 
 					
 				}
@@ -649,16 +649,16 @@ public class GuanXiUI : MonoBehaviour,IUIManager
 				if(cha < 80)
 				{
 					box.des = string.Format(LgManager.GetLgById(305), character);
-					string str = FamilyManager.RandomPeoAttr(selfInfo, 1, 30);
-					string str2 = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1, 30f);
-					box.des += str + str2;
+					string attrChange = FamilyManager.RandomPeoAttr(selfInfo, 1, 30);
+					string cofChange = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, 1, 30f);
+					box.des += attrChange + cofChange;
 				}
 				else
 				{
 					box.des = string.Format(LgManager.GetLgById(306),character);
-					string str = FamilyManager.RandomPeoAttr(selfInfo, -1, 30);
-					string str2 = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, -1, 40f);
-					box.des +=str + str2;
+					string attrChange = FamilyManager.RandomPeoAttr(selfInfo, -1, 30);
+					string cofChange = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, -1, 40f);
+					box.des +=attrChange + cofChange;
 				}
 			}
 			else
@@ -693,16 +693,16 @@ public class GuanXiUI : MonoBehaviour,IUIManager
 				if(isok)
 				{
 					box.des = string.Format(LgManager.GetLgById(309), character);
-					string str = FamilyManager.RandomPeoAttr(selfInfo, -1, 20);
-					string str2 = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, -1, 50f);
-					box.des += str + str2;
+					string attrChange = FamilyManager.RandomPeoAttr(selfInfo, -1, 20);
+					string cofChange = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, -1, 50f);
+					box.des += attrChange + cofChange;
 				}
 				else
 				{
 					box.des = string.Format(LgManager.GetLgById(308), character);
-					string str = FamilyManager.RandomPeoAttr(selfInfo,1, 30);
-					string str2 = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, -1, 40f);
-					box.des += str + str2;
+					string attrChange = FamilyManager.RandomPeoAttr(selfInfo,1, 30);
+					string cofChange = FamilyManager.RandomHaoGanDu(selDateInfo, selfInfo, -1, 40f);
+					box.des += attrChange + cofChange;
 				}
 			}			
 		}
