@@ -317,9 +317,9 @@ public class WorkUI : MonoBehaviour, IUIManager
                 workInfoText2.text = tmpStr;
 
 
-                string s1 = LgManager.GetKeyValue(LgManager.GetLgById(119), ((int)pinfo.GetLearnLevel()).ToString());
-                string s2 = LgManager.GetKeyValue(LgManager.GetLgById(84), GlobaleData.MoneySplit(winfo.GetWages()));
-                workInfoText3.text = string.Format("{0}\n{1}", s1, s2);
+                string learnLevelStr = LgManager.GetKeyValue(LgManager.GetLgById(119), ((int)pinfo.GetLearnLevel()).ToString());
+                string wagesStr = LgManager.GetKeyValue(LgManager.GetLgById(84), GlobaleData.MoneySplit(winfo.GetWages()));
+                workInfoText3.text = string.Format("{0}\n{1}", learnLevelStr, wagesStr);
 
                 // Shows the terms for the next level, the target for promotion.
                 workInfoText4.text = winfo.GetWorkTerm(pinfo, winfo.GetLevel()+1);
@@ -392,7 +392,7 @@ public class WorkUI : MonoBehaviour, IUIManager
 
         int manydu = 0;
         int luxing = 0;
-        int str = 152;
+        int desId = 152;
         PopBoxInfo popinfo = new PopBoxInfo(string.Empty);
         popinfo.title = string.Empty;
         popinfo.btnTitle[0] = LgManager.GetLgById(10);
@@ -416,7 +416,7 @@ public class WorkUI : MonoBehaviour, IUIManager
             if ((rand == 88 || rand == 66 || rand == 99 || rand == 22) && (winfo.GetLevel() < 25))
             {
                 
-                str = 325;
+                desId = 325;
                 popinfo.title = LgManager.GetLgById(324);
                 popinfo.btnTitle[0] = LgManager.GetLgById(326);
                 popinfo.isReport = true;
@@ -451,7 +451,7 @@ public class WorkUI : MonoBehaviour, IUIManager
             // Default activities raise learning and one random attribute, indices 0 to 6.
             luxing = winfo.GetAddWorkLearnLvl(pinfo);
             manydu = UnityEngine.Random.Range(0, 3);
-            str = 290;
+            desId = 290;
             int indx = UnityEngine.Random.Range(0, 7);
             int val = 1;
             int rand = UnityEngine.Random.Range(0, 100);
@@ -468,7 +468,7 @@ public class WorkUI : MonoBehaviour, IUIManager
             }
 
             // Index 4 always counts as a loss, so its change is made negative.
-            if (indx == 4)
+            if (indx == (int)PeoAttr.PeoAttr_jk)
             {
                 val = -val;
             }
@@ -496,7 +496,7 @@ public class WorkUI : MonoBehaviour, IUIManager
             peoAttrStr = PeopleInfoEnum.PeoAttrChange(peoArr);
         }
 
-        string des = string.Format("{0}{1}{2}{3}", LgManager.GetLgById(str), manyduStr, luxingStr, peoAttrStr);
+        string des = string.Format("{0}{1}{2}{3}", LgManager.GetLgById(desId), manyduStr, luxingStr, peoAttrStr);
         { 
             popinfo.isShowClose = false;
             popinfo.onClickEvent = FinishActivityBoxClick;
@@ -536,8 +536,8 @@ public class WorkUI : MonoBehaviour, IUIManager
         int workage = GlobaleData.GetWorkAge();
         if (pinfo.Age() < workage)
         {
-            string tmpStr1 = string.Format(LgManager.GetLgById(427), workage);
-            Game.Instance.LogTextUI.Show(tmpStr1, LogType.LogType_error);
+            string ageLimitStr = string.Format(LgManager.GetLgById(427), workage);
+            Game.Instance.LogTextUI.Show(ageLimitStr, LogType.LogType_error);
             return;
         }
 
