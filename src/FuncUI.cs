@@ -305,7 +305,7 @@ public class FuncUI : MonoBehaviour, IUIManager
                     Text schoolTypeTxt = schoolNode.transform.Find("school").Find("Text").GetComponent<Text>();
                     switch (selfPerson.XueLi)
                     {
-                        case 0:
+                        case XueLiType.XueLi_null:
                             schoolTypeTxt.text = PeopleInfoEnum.GetSchoolType(SchoolType.School_youeryuan);
                             break;
                         case XueLiType.XueLi_youeryuan:
@@ -462,8 +462,8 @@ public class FuncUI : MonoBehaviour, IUIManager
             oInfo.dateInfoList = new List<CellDataInfo>();
             // The child list is filled by reference. The title differs when there are no children
             // to choose from.
-            int num = selfPeo.GetChildrenList(ref oInfo.dateInfoList, false);
-            if (num == 0)
+            int childCount = selfPeo.GetChildrenList(ref oInfo.dateInfoList, false);
+            if (childCount == 0)
             {
                 oInfo.titleStr = LgManager.GetLgById(278);
             }
