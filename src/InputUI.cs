@@ -34,15 +34,15 @@ public class InputUI : MonoBehaviour, IUIManager
 
 		titleText = node.Find("title").GetComponent<Text>();
 
-		Transform node3 = node.Find("inputNode").transform;
-		contextText = node3.Find("des").GetComponent<Text>();
-		inputfield = node3.Find("InputField").GetComponent<InputField>();
+		Transform inputNode = node.Find("inputNode").transform;
+		contextText = inputNode.Find("des").GetComponent<Text>();
+		inputfield = inputNode.Find("InputField").GetComponent<InputField>();
 
-		Transform node2 = node.Find("btnlist").transform;
-		Text btnText1 = node2.Find("0").Find("Text").GetComponent<Text>();
-		btnText1.text = LgManager.GetLgById(10);
-		Text btnText0 = node2.Find("1").Find("Text").GetComponent<Text>();
-		btnText0.text = LgManager.GetLgById(11);
+		Transform btnListNode = node.Find("btnlist").transform;
+		Text okText = btnListNode.Find("0").Find("Text").GetComponent<Text>();
+		okText.text = LgManager.GetLgById(10);
+		Text cancelText = btnListNode.Find("1").Find("Text").GetComponent<Text>();
+		cancelText.text = LgManager.GetLgById(11);
 
 		Hide();
 	}	
