@@ -252,7 +252,7 @@ public class GeneUI : MonoBehaviour, IUIManager
         }
 
         FamilyManager family = Game.GameDataManager.FamilyM;
-        if (family.SelfDespotIsEnough((BigInteger)cost, true) == false)
+        if (family.SelfDespotIsEnough(cost, true) == false)
         {
             return 1;
         }
