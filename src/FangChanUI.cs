@@ -68,17 +68,17 @@ public class FangChanUI : MonoBehaviour, IUIManager
 
 		title.text = info.GetName();
 
-		string selldateStr = LgManager.GetKeyValue(LgManager.GetLgById(208),  GlobaleData.MoneySplit(info.GetSellPrice()));
+		string sellPriceStr = LgManager.GetKeyValue(LgManager.GetLgById(208),  GlobaleData.MoneySplit(info.GetSellPrice()));
 
-		string buydateStr = LgManager.GetKeyValue(LgManager.GetLgById(209),  GlobaleData.MoneySplit(info.BuyPrice));
+		string buyPriceStr = LgManager.GetKeyValue(LgManager.GetLgById(209),  GlobaleData.MoneySplit(info.BuyPrice));
 
 		int buydate = info.BuyDate;
 
 		string buytime = LgManager.GetKeyValue(LgManager.GetLgById(210),  LgManager.GetTimeInfo(buydate));
 
-		string cellStr = LgManager.GetKeyValue(LgManager.GetLgById(438), GlobaleData.MoneySplit(info.GetWeiHuCost()));
+		string weiHuCostStr = LgManager.GetKeyValue(LgManager.GetLgById(438), GlobaleData.MoneySplit(info.GetWeiHuCost()));
 		
-		price.text = string.Format("{0}\n{1}", selldateStr, cellStr);
+		price.text = string.Format("{0}\n{1}", sellPriceStr, weiHuCostStr);
 
 		// A BuyDate of 0 marks a property that is not owned. In that case the purchase line and
 		// the owned marker are hidden.
@@ -89,7 +89,7 @@ public class FangChanUI : MonoBehaviour, IUIManager
 		}
 		else
 		{
-			buyinfo.text = string.Format("{0}\n{1}", buydateStr, buytime);
+			buyinfo.text = string.Format("{0}\n{1}", buyPriceStr, buytime);
 			have.gameObject.SetActive(true);
 		}
 
@@ -103,8 +103,7 @@ public class FangChanUI : MonoBehaviour, IUIManager
 	{
 		// The buy cost is the sell price plus 10%, cut to a whole number. A sell price of 100000
 		// gives 110000. The float product loses precision on large prices.
-		long cost = (long)(info.GetSellPrice() * 1.1f);
-		return cost;
+		return (long)(info.GetSellPrice() * 1.1f);
 	}
 
 	void DateCellClick(CellDataInfo dateInfo, int type)
