@@ -31,61 +31,60 @@ public class PeopleInfoEnum
 	/** 学校等级数据 */
 	public static int GetSchoolLearnLvlMax(SchoolType type)
 	{
-		int num = 0;
+		int learnLvlMax = 0;
 		// The total is a per-year amount times the school's year count. For example, primary
 		// school gives 10000*6 = 60000. A type not listed in the switch returns 0.
 		int yearnum = PeopleInfoEnum.GetSchoolYearNum(type);
 		switch (type)
 		{
 			case SchoolType.School_youeryuan:
-				num = 1000 * yearnum;
+				learnLvlMax = 1000 * yearnum;
 				break;
 			case SchoolType.School_xiaoxue:
-				num = 10000 * yearnum;
+				learnLvlMax = 10000 * yearnum;
 				break;
 			case SchoolType.School_chuzhong:
-				num = 20000 * yearnum;
+				learnLvlMax = 20000 * yearnum;
 				break;
 			case SchoolType.School_gaozhong:
-				num = 30000 * yearnum;
+				learnLvlMax = 30000 * yearnum;
 				break;
 			case SchoolType.School_daxue:
-				num = 40000 * yearnum;
+				learnLvlMax = 40000 * yearnum;
 				break;
 		}
-		return num;
+		return learnLvlMax;
 	}
 	/** 学校长度时间 total days */
 	public static int GetSchoolDay(SchoolType type)
 	{
 		// Uses a 360-day school year. University gives 4*360 = 1440 days.
-		int num = PeopleInfoEnum.GetSchoolYearNum(type) * 360;
-		return num;
+		return PeopleInfoEnum.GetSchoolYearNum(type) * GlobaleData.YearNum;
 	}
 	/** 学校持续年数 */
 	public static int GetSchoolYearNum(SchoolType type)
 	{
 		// Types not listed in the switch default to 1 year.
-		int num = 1;
+		int yearnum = 1;
 		switch (type)
 		{
 			case SchoolType.School_youeryuan:
-				num = 1;
+				yearnum = 1;
 				break;
 			case SchoolType.School_xiaoxue:
-				num = 6;
+				yearnum = 6;
 				break;
 			case SchoolType.School_chuzhong:
-				num = 3;
+				yearnum = 3;
 				break;
 			case SchoolType.School_gaozhong:
-				num = 3;
+				yearnum = 3;
 				break;
 			case SchoolType.School_daxue:
-				num = 4;
+				yearnum = 4;
 				break;
 		}
-		return num;
+		return yearnum;
 	}
 
 	/** 随机生日 */
@@ -94,7 +93,7 @@ public class PeopleInfoEnum
 		// Random.Range with ints excludes the upper bound. The month part is 0 to 11 times 30 and
 		// the day part is 1 to 29, so results run from 1 to 359. For example, 11*30+29 = 359. The
 		// 30th day of a month is never picked.
-		return UnityEngine.Random.Range(0, 12) * 30 +  UnityEngine.Random.Range(1, 30);
+		return UnityEngine.Random.Range(0, 12) * GlobaleData.MonthNum +  UnityEngine.Random.Range(1, 30);
 	}
 
 	/** 随机工作 */
@@ -210,7 +209,7 @@ public class PeopleInfoEnum
 		// level minus 1 as the last index.
 		if((int)type >= 11 && (int)type <= 18)
 		{
-			YunDongType yundongType = (YunDongType)((int)type - 11);
+			YunDongType yundongType = (YunDongType)((int)type - (int)WorkTermType.WorkTermType_yundong);
 			int yundonglvl = YunDongInfo.GetMaxLevel(yundongType);
 			string jibiestr = YunDongInfo.GetYunDongLvlStr(yundongType, yundonglvl - 1);
 			return string.Format("{0} 达到 “{1}” 水平", GetYongDongType(yundongType), jibiestr);
@@ -510,12 +509,12 @@ public class PeopleInfoEnum
 	
 	public static string GetSchoolNameStr(SchoolType type, int lvl)
 	{
-		int num = schoolLvlType.Length;
+		int lvlCount = schoolLvlType.Length;
 		int typeindex = (int)type;
 		// Names are stored in rows of schoolLvlType.Length (6), one row per school type. Primary
 		// school (1) at level 2 gives index 1*6+2 = 8. lvl must be 0 to 5, or the name comes from
 		// the next type's row.
-		int index = typeindex * num + lvl;
+		int index = typeindex * lvlCount + lvl;
 		int maxlength = schoolNameType.Length;
 		// Only the upper end is clamped, so a negative type or level throws
 		// IndexOutOfRangeException.
@@ -727,7 +726,7 @@ public class PeopleInfoEnum
 		// Works on a 360-day year of twelve 30-day months, matching RandomBirthday. Larger values
 		// wrap around: 365 becomes 5. A negative day stays negative after %, matches no range
 		// below and falls through to Capricorn.
-		day = (day % 360);
+		day = (day % GlobaleData.YearNum);
 		List<XingZuoTime> xzList = new List<XingZuoTime>();
 		xzList.Add(new XingZuoTime(1, 21, 2, 19));		// 水瓶座
 		xzList.Add(new XingZuoTime(2, 20, 3, 20));		// 双鱼座
@@ -747,8 +746,8 @@ public class PeopleInfoEnum
 			// The month and day become a day of the year: month 1, day 21 gives 0*30+21 = 21, and
 			// month 2, day 19 gives 1*30+19 = 49. Each range starts the day after the previous one
 			// ends, so ranges never overlap.
-			int starDay = (uti.month0 - 1) * 30 + uti.day0;
-			int endDay = (uti.month1 - 1) * 30 + uti.day1;
+			int starDay = (uti.month0 - 1) * GlobaleData.MonthNum + uti.day0;
+			int endDay = (uti.month1 - 1) * GlobaleData.MonthNum + uti.day1;
 			if(starDay <= day && day <= endDay)
 			{
 				// The list order must follow the XingZuo enum order, because the list position is
@@ -779,11 +778,11 @@ public class PeopleInfoEnum
 		int yinnum = yinArr.Length;
 		// Level 7 gives name index 7/3 = 2 and numeral index 7%3 = 1, so it shows the third name
 		// with Ⅱ.
-		int typeEnumMax = lvl / yinnum;
+		int nameIndex = lvl / yinnum;
 		int yinindex = lvl % yinnum;
 		int maxlength = paobuname.Length;
-		typeEnumMax = Mathf.Min(maxlength - 1, typeEnumMax);
-		return paobuname[typeEnumMax] + " " + yinArr[yinindex];
+		nameIndex = Mathf.Min(maxlength - 1, nameIndex);
+		return paobuname[nameIndex] + " " + yinArr[yinindex];
 	}
 
 	// 象棋等级
@@ -812,8 +811,8 @@ public class PeopleInfoEnum
 			int index = lvl - 9;
 			return string.Format(str, xiangqiname[1], index / 3 + 1, index % 3 + 1);
 		}
-		int index1 = lvl - 36;
-		return string.Format(str, xiangqiname[2], index1 / 3 + 1, index1 % 3 + 1);
+		int shenIndex = lvl - 36;
+		return string.Format(str, xiangqiname[2], shenIndex / 3 + 1, shenIndex % 3 + 1);
 	}
 
 	// 围棋等级
@@ -835,8 +834,8 @@ public class PeopleInfoEnum
 			int index = lvl;
 			return string.Format(weiqiname[0], index + 1);
 		}
-		int index1 = lvl - 8;
-		return string.Format(weiqiname[1], index1 + 1);
+		int zhuanyeIndex = lvl - 8;
+		return string.Format(weiqiname[1], zhuanyeIndex + 1);
 	}
 
 	// 麻将等级
