@@ -29,17 +29,15 @@ public class ChengJiuInfo:CellDataInfo
 	{
 		// Types 51 to 58 map one-to-one onto YunDongType values by offset, so 51 is the first
 		// sport; reordering either enum breaks the mapping.
-		if(51 <= (int)ChengJiutype && (int)ChengJiutype <= 58)
+		if(ChengJiuType.ChengJiuType_paobu <= ChengJiutype && ChengJiutype <= ChengJiuType.ChengJiuType_majiang)
 		{
-			int index = (int)ChengJiutype - 51;
-			string des = PeopleInfoEnum.GetYongDongType((YunDongType)index);
-			return des;
+			int index = ChengJiutype - ChengJiuType.ChengJiuType_paobu;
+			return PeopleInfoEnum.GetYongDongType((YunDongType)index);
 		}
-		else if(62 <= (int)ChengJiutype && (int)ChengJiutype <= 73)
+		else if(ChengJiuType.ChengJiuType_xingzuo_shuiping <= ChengJiutype && ChengJiutype <= ChengJiuType.ChengJiuType_xingzuo_mojie)
 		{
-			int index = (int)ChengJiutype - 62;
-			string xingzuoname = PeopleInfoEnum.XingZuoName((XingZuo)index);
-			return xingzuoname;
+			int index = ChengJiutype - ChengJiuType.ChengJiuType_xingzuo_shuiping;
+			return PeopleInfoEnum.XingZuoName((XingZuo)index);
 		}
 		else
 		{
@@ -61,26 +59,26 @@ public class ChengJiuInfo:CellDataInfo
 		string desformat =  PeopleInfoEnum.GetChenhgJiuStruct (ChengJiutype).des;
 		// Types 8 to 50 are count goals whose template takes the target count, e.g. "{0}" becomes
 		// 20 for the twenty-jobs goal.
-		if(8 <= (int)ChengJiutype && (int)ChengJiutype <= 50)
+		if(ChengJiuType.chengjiuType_work1 <= ChengJiutype && ChengJiutype <= ChengJiuType.ChengJiuType_lingyan100)
 		{
 			return string.Format (desformat , max);
 		}
-		else if(51 <= (int)ChengJiutype && (int)ChengJiutype <= 58)
+		else if(ChengJiuType.ChengJiuType_paobu <= ChengJiutype && ChengJiutype <= ChengJiuType.ChengJiuType_majiang)
 		{
-			int index = (int)ChengJiutype - 51;
+			int index = ChengJiutype - ChengJiuType.ChengJiuType_paobu;
 
 			string des = PeopleInfoEnum.GetYongDongType((YunDongType)index);
 			// Sport goals take two arguments: the sport name and its max-level text.
 			string maxstr = YunDongInfo.GetLvlMaxStr((YunDongType)index);
 			return string.Format (desformat , des, maxstr);
 		}
-		else if(59 <= (int)ChengJiutype && (int)ChengJiutype <= 61)
+		else if(ChengJiuType.ChengJiuType_produce1 <= ChengJiutype && ChengJiutype <= ChengJiuType.ChengJiuType_produce10)
 		{
 			return string.Format (desformat , max);
 		}
-		else if(62 <= (int)ChengJiutype && (int)ChengJiutype <= 73)
+		else if(ChengJiuType.ChengJiuType_xingzuo_shuiping <= ChengJiutype && ChengJiutype <= ChengJiuType.ChengJiuType_xingzuo_mojie)
 		{
-			int index = (int)ChengJiutype - 62;
+			int index = ChengJiutype - ChengJiuType.ChengJiuType_xingzuo_shuiping;
 			string xingzuoname = PeopleInfoEnum.XingZuoName((XingZuo)index);
 			return string.Format (desformat , xingzuoname);
 		}
@@ -119,7 +117,7 @@ public class ChengJiuInfo:CellDataInfo
 		{
 			// Life rewards are counted in months of 30 days each, so 40 extends the expected death
 			// date by 1200 days.
-			self.DateOfYuJiDead += (int)(info.rewardvalue * 30);
+			self.DateOfYuJiDead += (int)(info.rewardvalue * GlobaleData.MonthNum);
 		}
 	}
 
