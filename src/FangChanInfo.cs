@@ -120,8 +120,7 @@ public class FangChanInfo:CellDataInfo
 	#region 接口
 	public override string Save ()
 	{
-		string save = string.Format ("<fangchan type=\"{0}\" buyday=\"{1}\" buyprice=\"{2}\" ></fangchan>" , (int)FangchanType , BuyDate , BuyPrice);
-		return save;
+		return string.Format ("<fangchan type=\"{0}\" buyday=\"{1}\" buyprice=\"{2}\" ></fangchan>" , (int)FangchanType , BuyDate , BuyPrice);
 	}
 
 	public override void Open (System.Xml.XmlElement peoElm)

@@ -94,7 +94,7 @@ public class GeneInfo:CellDataInfo
 		long cost = (GetLevel() + 1) * 55000;
 
 		// Gene types 0 to 6 form the appearance group and share its pricing.
-		if(0 <= (int)Genetype && (int)Genetype <= 6)
+		if(GeneType.GeneType_qs <= Genetype && Genetype <= GeneType.GeneType_xq)
 		{
 			cost = (GetLevel() + 1) * 125000; // 外貌基因类加价2.25倍
 		}
@@ -118,7 +118,7 @@ public class GeneInfo:CellDataInfo
 	{
 		long unlocknum = 100000; // 解锁消耗
 
-		if(0 <= (int)Genetype && (int)Genetype <= 6)
+		if(GeneType.GeneType_qs <= Genetype && Genetype <= GeneType.GeneType_xq)
 		{
 			unlocknum = 80000;
 		}
@@ -198,8 +198,7 @@ public class GeneInfo:CellDataInfo
 	public string GetDes ()
 	{
 		string desformat = PeopleInfoEnum.GetGeneInfoStruct(Genetype).des;
-		string bianhua = string.Format (desformat , GetEffectValue ());
-		return bianhua;
+		return string.Format (desformat , GetEffectValue ());
 	}
 
 	/// <summary>
@@ -209,7 +208,7 @@ public class GeneInfo:CellDataInfo
 	public int GetEffectValue ()
 	{
 		int re = GetLevel ();
-		if(0 <= (int)Genetype && (int)Genetype <= 6)
+		if(GeneType.GeneType_qs <= Genetype && Genetype <= GeneType.GeneType_xq)
 		{
 			re = re *1;
 		}
@@ -232,8 +231,7 @@ public class GeneInfo:CellDataInfo
 	/// </summary>
 	public override string Save ()
 	{
-		string save = string.Format ("<gene type=\"{0}\" isunlock=\"{1}\" uptime=\"{2}\" lvl=\"{3}\"></gene>",(int)Genetype , IsUnLock ? 1 : 0 , upgradeEndTime , level);
-		return save;
+		return string.Format ("<gene type=\"{0}\" isunlock=\"{1}\" uptime=\"{2}\" lvl=\"{3}\"></gene>",(int)Genetype , IsUnLock ? 1 : 0 , upgradeEndTime , level);
 	}
 
 	public override void Open (System.Xml.XmlElement peoElm)
