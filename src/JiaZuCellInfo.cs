@@ -24,12 +24,12 @@ public class JiaZuCellInfo : CellDataInfo
 
     public void AddPeoPleInfo(PeopleInfo peoinfo)
     {
-        int num = peoinfo.PeoPleID;
-        if (!peopleDict.ContainsKey(num))
+        int peopleId = peoinfo.PeoPleID;
+        if (!peopleDict.ContainsKey(peopleId))
         {
             // First entry per PeoPleID wins; a later object with the same ID is ignored, not
             // replaced.
-            peopleDict.Add(num, peoinfo);
+            peopleDict.Add(peopleId, peoinfo);
         }
     }
 

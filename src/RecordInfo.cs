@@ -18,9 +18,8 @@ public struct RecordInfo
 			// End time is derived, not stored: start plus the school type's duration, so changing
 			// that duration changes old entries too.
 			int endtime = data_0 + PeopleInfoEnum.GetSchoolDay(schoolType);
-			int result = data_2;
-			string str = string.Format(LgManager.GetLgById(264), LgManager.GetTimeInfo(starttime), LgManager.GetTimeInfo(endtime), PeopleInfoEnum.GetSchoolNameStr(schoolType, result));
-			return str;
+			int schoolLvl = data_2;
+			return string.Format(LgManager.GetLgById(264), LgManager.GetTimeInfo(starttime), LgManager.GetTimeInfo(endtime), PeopleInfoEnum.GetSchoolNameStr(schoolType, schoolLvl));
 		}
 		// Only school records have display text; every other type gives an empty string.
 		return string.Empty;
@@ -30,8 +29,7 @@ public struct RecordInfo
 	{
 		// Values are written as plain integers, so enum order must stay stable for saved files to
 		// load.
-		string str = string.Format("<record type=\"{0}\" d0=\"{1}\" d1=\"{2}\" d2=\"{3}\"></record>",(int)recordtype,data_0,data_1,data_2);
-		return str;
+		return string.Format("<record type=\"{0}\" d0=\"{1}\" d1=\"{2}\" d2=\"{3}\"></record>",(int)recordtype,data_0,data_1,data_2);
 	}
 
 	public void Open(XmlElement elm)
