@@ -78,9 +78,9 @@ public class DeathUI : MonoBehaviour, IUIManager
 			}
 		}
 
-		string deadStr2 = string.Format(LgManager.GetLgById(265), LgManager.GetTimeInfo(peopleInfo.DateOfDead), peopleInfo.Age());
+		string desdeadStr = string.Format(LgManager.GetLgById(265), LgManager.GetTimeInfo(peopleInfo.DateOfDead), peopleInfo.Age());
 
-		string historyStr = string.Format("{0}\n{1}\n{2}\n{3}", LgManager.GetLgById(262), desbirStr, recordStr, deadStr2);
+		string historyStr = string.Format("{0}\n{1}\n{2}\n{3}", LgManager.GetLgById(262), desbirStr, recordStr, desdeadStr);
 
 		//妻子，子女，存款
 
@@ -100,10 +100,10 @@ public class DeathUI : MonoBehaviour, IUIManager
 
 		string moneyStr = LgManager.GetKeyValue(LgManager.GetLgById(268), GlobaleData.MoneySplit(peopleInfo.Deposit.ToString()));
 
-		string moneyStr2 = LgManager.GetKeyValue(LgManager.GetLgById(269), GlobaleData.MoneySplit(peopleInfo.Deposit.ToString()));
+		string legacyStr = LgManager.GetKeyValue(LgManager.GetLgById(269), GlobaleData.MoneySplit(peopleInfo.Deposit.ToString()));
 
 
-		string familyStr = string.Format("{0}\n{1}\n{2}\n{3}\n{4}\n{5}", LgManager.GetLgById(266), spouseNumStr, loverNumStr, childNumStr, moneyStr, moneyStr2);
+		string familyStr = string.Format("{0}\n{1}\n{2}\n{3}\n{4}\n{5}", LgManager.GetLgById(266), spouseNumStr, loverNumStr, childNumStr, moneyStr, legacyStr);
 
 		// The sum of fixed character fields seeds the generator, so the same character always gets
 		// the same closing life comment each time this screen opens.

@@ -61,13 +61,11 @@ public class FlyUI : MonoBehaviour, IUIManager
 
 		FamilyManager familyinfo = Game.GameDataManager.FamilyM;
 
-		int current = familyinfo.TiLi;
-
 		costtili = Mathf.Abs(costtili);
 		
 		// On a shortage nothing is deducted. With istips set, the player is offered the monthly
 		// refill if it is still available, or told it is not.
-		if(current < costtili){
+		if(familyinfo.TiLi < costtili){
 
 			if(istips == true)
 			{
@@ -167,16 +165,16 @@ public class FlyUI : MonoBehaviour, IUIManager
 		
 		// Range's int upper bound is exclusive, so the base gain is 50–84. One time in ten, 20 is
 		// added on top, for a total range of 50–104.
-		int num = UnityEngine.Random.Range(50, 85);
+		int addTili = UnityEngine.Random.Range(50, 85);
 		
 		if(UnityEngine.Random.Range(0, 100) < 10)
 		{
-			num += 20;
+			addTili += 20;
 		}
 		
-		familyinfo.TiLi += num;
+		familyinfo.TiLi += addTili;
 
-		Game.Instance.LogTextUI.Show(string.Format("{0} +{1}",LgManager.GetLgById(28), num), LogType.LogType_good);
+		Game.Instance.LogTextUI.Show(string.Format("{0} +{1}",LgManager.GetLgById(28), addTili), LogType.LogType_good);
 		
 		UpdateInfo();
 	}
