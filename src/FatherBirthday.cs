@@ -56,8 +56,7 @@ protected  int BoxClick(int type)
             PeoAttrInfo attr = new PeoAttrInfo(PeoAttr.PeoAttr_xq,1);
             list.Add(attr);
             attchangestr = PeopleInfoEnum.PeoAttrChange(list,0);
-            var selfinfo= family.SelfInfo;
-            selfinfo.AddPeoAttr(attr);
+            family.SelfInfo.AddPeoAttr(attr);
         }
         
         info.des = LgManager.RandomFatherBirthdayDes()+ attchangestr;

@@ -55,8 +55,7 @@ public class KakaBirthdayEvent : GameEvent
         {
             money=Random.Range(10000, 15000) + selfinfo.Age() * 500;
         }
-        BigInteger deposit = selfinfo.Deposit;
-        BigInteger depostitMoney = deposit / 8;
+        BigInteger depostitMoney = selfinfo.Deposit / 8;
         // Never less than one eighth of the deposit.
         if (money < depostitMoney)
         {
@@ -65,11 +64,11 @@ public class KakaBirthdayEvent : GameEvent
         // Rounded down to whole thousands, e.g. 40750 becomes 40000.
         money=money/1000*1000;
         PeoAttrInfo xqinfo = new PeoAttrInfo(PeoAttr.PeoAttr_xq,Random.Range(2,6));
-        PeoAttrInfo qgInfo = new PeoAttrInfo(PeoAttr.PeoAttr_zs, Random.Range(2, 6));
+        PeoAttrInfo zsInfo = new PeoAttrInfo(PeoAttr.PeoAttr_zs, Random.Range(2, 6));
         // The list is a field and is never cleared, so a second Update on the same instance adds
         // the gains again.
         list.Add(xqinfo);
-        list.Add(qgInfo);
+        list.Add(zsInfo);
         string attchangestr=PeopleInfoEnum.PeoAttrChange(list, 0);
         string desmoney = string.Format(LgManager.GetLgById(396), GlobaleData.MoneySplit(money.ToString()));
         string des = string.Format("{0}\n{1}\n{2}" , LgManager.GetKakaBirthday(), desmoney, attchangestr);

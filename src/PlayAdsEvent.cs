@@ -23,11 +23,10 @@ public class PlayAdsEvent : GameEvent
         money = (long)(wages * Random.Range(6.0f, 9.00f));
         if (wages == 0)
         {
-            money = (long)(Random.Range(5000, 8000) + selfinfo.Age() * 300);
+            money = Random.Range(5000, 8000) + selfinfo.Age() * 300;
         }
-        BigInteger deposit = selfinfo.Deposit;
         // Never less than one thirteenth of the deposit, then rounded down to whole thousands.
-        BigInteger depostitMoney = deposit / 13;
+        BigInteger depostitMoney = selfinfo.Deposit / 13;
         if (money < depostitMoney)
         {
             money = depostitMoney;

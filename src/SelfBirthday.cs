@@ -98,9 +98,8 @@ protected  int BoxClick(int type)
 		Game.Instance.PopBox.Hide();
 		FamilyManager family = Game.GameDataManager.FamilyM;
 		family.AddSelfMoney( money, BillType.BillType_othershouru );
-        var info_self = family.SelfInfo;
        
-         info_self.AddPeoAttr( list );
+         family.SelfInfo.AddPeoAttr( list );
         
        
         Game.Instance.UpdateInfo();
