@@ -129,10 +129,9 @@ public class GameEvent
     {
         string info = SaveOther();
 
-        string eleminfo = string.Format(
+        return string.Format(
             "<event type=\"{0}\" beginday=\"{1}\" endday=\"{2}\" stepday=\"{3}\" {4} /> ",
             (int)EventType, BeginDay, EndDay, StepDay, info);
-        return eleminfo;
     }
 
     /// <summary>
@@ -152,8 +151,7 @@ public class GameEvent
     /// 保持其他类型的信息
     public virtual string SaveOther()
     {
-        string other = string.Empty;
-        return other;
+        return string.Empty;
     }
 
     public virtual void OpenOther(XmlElement elm)

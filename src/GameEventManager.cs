@@ -87,7 +87,7 @@ public class GameEventManager : IGameManager
         }
 
         // 满月酒 only one
-        int manyuejiuday = self.DateOfBirth + 30;
+        int manyuejiuday = self.DateOfBirth + GlobaleData.MonthNum;
         TimeInfo manyuejiujiudu = GlobaleData.GetTimeInfo(manyuejiuday);
         // 季度相同，并且处于满月时间内
         if (curinfo.totalDay <= manyuejiuday && manyuejiujiudu.jidu == curinfo.jidu)
@@ -117,7 +117,7 @@ public class GameEventManager : IGameManager
         if (4 == timeinfo.jidu)
         {
             // Lands on day 43 of the 4th quarter.
-            KakaBirthdayEvent kakaBR = new KakaBirthdayEvent(curday - 1 + 30 + 13);
+            KakaBirthdayEvent kakaBR = new KakaBirthdayEvent(curday - 1 + GlobaleData.MonthNum + 13);
             AddGameEvent(kakaBR);
         }
 
@@ -125,8 +125,8 @@ public class GameEventManager : IGameManager
         if (Random.Range(0, 100) < 6)
         {
             // The int Range gives offsets 1..87, within the 90-day quarter.
-            PlayAdsEvent k = new PlayAdsEvent(curday + Random.Range(1, 88));
-            AddGameEvent(k);
+            PlayAdsEvent playadsevent = new PlayAdsEvent(curday + Random.Range(1, 88));
+            AddGameEvent(playadsevent);
         }
         
 
@@ -310,8 +310,7 @@ public class GameEventManager : IGameManager
 
     public GameEvent CreateEvent(GameEventType eventType)
     {
-        GameEvent gameevent = null;
-        return gameevent;
+        return null;
     }
 
     /// <summary>
@@ -331,8 +330,7 @@ public class GameEventManager : IGameManager
                 Debug.Log("保存事件：" + ele.EventType);
             }
         }
-        string listinfo = string.Format("<gameeventlist> \n{0}\n</gameeventlist>", info);
-        return listinfo;
+        return string.Format("<gameeventlist> \n{0}\n</gameeventlist>", info);
     }
 
     public void Open(XmlElement gameeventListElm)
