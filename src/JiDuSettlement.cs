@@ -120,8 +120,8 @@ public class JiDuSettlement : GameEvent
             {
                 if (!spouse.IsDead())
                 {
-                    var curmapbillinfo2 = spouse.GetBillinfoList();
-                    foreach (var k in curmapbillinfo2.Values)
+                    var spousemapbillinfo = spouse.GetBillinfoList();
+                    foreach (var k in spousemapbillinfo.Values)
                     {
                         AddBillInfo(ref mapbillinfo, k);
                     }
@@ -131,8 +131,8 @@ public class JiDuSettlement : GameEvent
 
 
 
-            var curmapbillinfo1 = selfinfo.GetBillinfoList();
-                foreach(var k in curmapbillinfo1.Values)
+            var selfmapbillinfo = selfinfo.GetBillinfoList();
+                foreach(var k in selfmapbillinfo.Values)
                 {
                     AddBillInfo(ref mapbillinfo, k);
                 }
@@ -234,12 +234,12 @@ public class BirthEvent : GameEvent
 
         var second = UnityEngine.Random.Range(1, 60);
         var weigth = UnityEngine.Random.Range(4, 8);
-        var long1 = UnityEngine.Random.Range(1, 9);
+        var lengthDigit = UnityEngine.Random.Range(1, 9);
         if(!selfinfo.Sex)
         {
             eventid = 8;
         }
-        info.des = string.Format(LgManager.GetEventDes(eventid), timestr, hour, minute, second, weigth, long1, selfinfo.GetName() );
+        info.des = string.Format(LgManager.GetEventDes(eventid), timestr, hour, minute, second, weigth, lengthDigit, selfinfo.GetName() );
         
        
         info.onClickEvent = BoxClick;
