@@ -21,11 +21,7 @@ public static class GameData
     /// </summary>
     public static int GetSoundState()
     {
-        int state = 1;
-        state = PlayerPrefs.GetInt(GetSoundKey(), 1);
-
-        
-        return state;
+        return PlayerPrefs.GetInt(GetSoundKey(), 1);
     }
     public static string GetCurIconIdKey()
     {
@@ -34,9 +30,7 @@ public static class GameData
 
     public static int GetCurIconId()
     {
-        int id = 0;
-        id = PlayerPrefs.GetInt(GetCurIconIdKey(),0);
-        return id;
+        return PlayerPrefs.GetInt(GetCurIconIdKey(),0);
     }
     public static void SetCurIconId(int iconid)
     {
