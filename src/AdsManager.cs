@@ -180,14 +180,14 @@ public class AdsManager : MonoBehaviour
         DateTime endAdsTime = DateTime.Now;
         var timeSpan = endAdsTime - playAdsTime;
         int timeTotalSeconds = (int)timeSpan.TotalSeconds;
-        var effective = false;
+        var tooShort = false;
         if (timeTotalSeconds <= 15)
         {
-            effective = true;
+            tooShort = true;
 
         }
         //大于20次而且时间间隔小于15秒是无效的播放广告
-        if (20 <= playAdscount && effective)
+        if (20 <= playAdscount && tooShort)
         {
             Game.Instance.LogTextUI.Show(LgManager.GetLgById(394), LogType.LogType_error);
             Game.GameDataManager.AddReport(LgManager.GetLgById(393), 0);
